@@ -1,0 +1,353 @@
+using System.Drawing;
+
+namespace LanveLin
+{
+    partial class FrmStoreInbound
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblUser;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.TextBox txtLocation;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Button btnAllDelete;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Button btnConfirm;
+        private System.Windows.Forms.Button btnBack;
+        private System.Windows.Forms.DataGrid dataGrid1;
+        private System.Windows.Forms.Label lblQtyAll;
+        private System.Windows.Forms.Label lblStaus10;
+        private System.Windows.Forms.Label lblStaus9;
+        private System.Windows.Forms.Label lblStaus8;
+        private System.Windows.Forms.Label lblStaus7;
+        private System.Windows.Forms.Label lblStaus6;
+        private System.Windows.Forms.Label lblStaus5;
+        private System.Windows.Forms.Label lblStaus4;
+        private System.Windows.Forms.Label lblStaus3;
+        private System.Windows.Forms.Label lblStaus2;
+        private System.Windows.Forms.Label lblStaus1;
+        private System.Windows.Forms.Button btnNextPage;
+        private System.Windows.Forms.Button btnBackPage;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.lblUser = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtLocation = new System.Windows.Forms.TextBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label8 = new System.Windows.Forms.Label();
+            this.btnAllDelete = new System.Windows.Forms.Button();
+            this.label5 = new System.Windows.Forms.Label();
+            this.btnDelete = new System.Windows.Forms.Button();
+            this.label6 = new System.Windows.Forms.Label();
+            this.label7 = new System.Windows.Forms.Label();
+            this.btnConfirm = new System.Windows.Forms.Button();
+            this.btnBack = new System.Windows.Forms.Button();
+            this.dataGrid1 = new System.Windows.Forms.DataGrid();
+            this.lblQtyAll = new System.Windows.Forms.Label();
+            this.lblStaus10 = new System.Windows.Forms.Label();
+            this.lblStaus9 = new System.Windows.Forms.Label();
+            this.lblStaus8 = new System.Windows.Forms.Label();
+            this.lblStaus7 = new System.Windows.Forms.Label();
+            this.lblStaus6 = new System.Windows.Forms.Label();
+            this.lblStaus5 = new System.Windows.Forms.Label();
+            this.lblStaus4 = new System.Windows.Forms.Label();
+            this.lblStaus3 = new System.Windows.Forms.Label();
+            this.lblStaus2 = new System.Windows.Forms.Label();
+            this.lblStaus1 = new System.Windows.Forms.Label();
+            this.btnNextPage = new System.Windows.Forms.Button();
+            this.btnBackPage = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+
+            // label1
+            this.label1.BackColor = System.Drawing.Color.MidnightBlue;
+            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 28F, System.Drawing.FontStyle.Bold);
+            this.label1.ForeColor = System.Drawing.SystemColors.ControlLightLight;
+            this.label1.Location = new System.Drawing.Point(0, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(478, 51);
+            this.label1.Text = "Store Inbound";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // lblUser
+            this.lblUser.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F, System.Drawing.FontStyle.Regular);
+            this.lblUser.Location = new System.Drawing.Point(12, 56);
+            this.lblUser.Name = "lblUser";
+            this.lblUser.Size = new System.Drawing.Size(327, 32);
+            this.lblUser.Text = "User :";
+
+            // label2 (Qty)
+            this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label2.Location = new System.Drawing.Point(326, 100);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(37, 26);
+            this.label2.Text = "Qty";
+
+            // txtLocation
+            this.txtLocation.BackColor = System.Drawing.Color.White;
+            this.txtLocation.Enabled = false;
+            this.txtLocation.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.txtLocation.Location = new System.Drawing.Point(98, 95);
+            this.txtLocation.Name = "txtLocation";
+            this.txtLocation.ReadOnly = true;
+            this.txtLocation.Size = new System.Drawing.Size(222, 28);
+            this.txtLocation.TabIndex = 12;
+
+            // label4 (Location)
+            this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label4.Location = new System.Drawing.Point(12, 101);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(82, 26);
+            this.label4.Text = "Location";
+
+            // label8 ([F3])
+            this.label8.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label8.Location = new System.Drawing.Point(267, 555);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(55, 31);
+            this.label8.Text = "[F3]";
+            this.label8.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // btnAllDelete
+            this.btnAllDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnAllDelete.Location = new System.Drawing.Point(248, 513);
+            this.btnAllDelete.Name = "btnAllDelete";
+            this.btnAllDelete.Size = new System.Drawing.Size(99, 41);
+            this.btnAllDelete.TabIndex = 53;
+            this.btnAllDelete.Text = "All Delete";
+            this.btnAllDelete.Click += new System.EventHandler(this.btnAllDelete_Click);
+
+            // label5 ([F2])
+            this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label5.Location = new System.Drawing.Point(150, 555);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(55, 31);
+            this.label5.Text = "[F2]";
+            this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // btnDelete
+            this.btnDelete.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnDelete.Location = new System.Drawing.Point(130, 513);
+            this.btnDelete.Name = "btnDelete";
+            this.btnDelete.Size = new System.Drawing.Size(99, 41);
+            this.btnDelete.TabIndex = 52;
+            this.btnDelete.Text = "Delete";
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
+
+            // label6 ([F4])
+            this.label6.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label6.Location = new System.Drawing.Point(384, 555);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(55, 31);
+            this.label6.Text = "[F4]";
+            this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // label7 ([F1])
+            this.label7.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.label7.Location = new System.Drawing.Point(33, 555);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(55, 31);
+            this.label7.Text = "[F1]";
+            this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // btnConfirm
+            this.btnConfirm.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnConfirm.Location = new System.Drawing.Point(366, 513);
+            this.btnConfirm.Name = "btnConfirm";
+            this.btnConfirm.Size = new System.Drawing.Size(96, 41);
+            this.btnConfirm.TabIndex = 51;
+            this.btnConfirm.Text = "Confirm";
+            this.btnConfirm.Click += new System.EventHandler(this.btnConfirm_Click);
+
+            // btnBack
+            this.btnBack.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnBack.Location = new System.Drawing.Point(12, 513);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new System.Drawing.Size(99, 41);
+            this.btnBack.TabIndex = 50;
+            this.btnBack.Text = "Back";
+            this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
+
+            // dataGrid1
+            this.dataGrid1.BackgroundColor = System.Drawing.Color.FromArgb(128,128,128);
+            this.dataGrid1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.dataGrid1.Location = new System.Drawing.Point(11, 144);
+            this.dataGrid1.Name = "dataGrid1";
+            this.dataGrid1.Size = new System.Drawing.Size(451, 363);
+            this.dataGrid1.TabIndex = 49;
+
+            // lblQtyAll
+            this.lblQtyAll.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.lblQtyAll.Font = new System.Drawing.Font("Microsoft Sans Serif", 16F, System.Drawing.FontStyle.Regular);
+            this.lblQtyAll.Location = new System.Drawing.Point(366, 97);
+            this.lblQtyAll.Name = "lblQtyAll";
+            this.lblQtyAll.Size = new System.Drawing.Size(97, 26);
+            this.lblQtyAll.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // Status labels (lblStaus1..10)
+            this.lblStaus10.BackColor = System.Drawing.Color.White;
+            this.lblStaus10.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus10.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus10.Location = new System.Drawing.Point(383, 466);
+            this.lblStaus10.Name = "lblStaus10";
+            this.lblStaus10.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus10.Text = "-";
+            this.lblStaus10.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus9.BackColor = System.Drawing.Color.White;
+            this.lblStaus9.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus9.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus9.Location = new System.Drawing.Point(383, 434);
+            this.lblStaus9.Name = "lblStaus9";
+            this.lblStaus9.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus9.Text = "-";
+            this.lblStaus9.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus8.BackColor = System.Drawing.Color.White;
+            this.lblStaus8.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus8.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus8.Location = new System.Drawing.Point(383, 402);
+            this.lblStaus8.Name = "lblStaus8";
+            this.lblStaus8.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus8.Text = "-";
+            this.lblStaus8.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus7.BackColor = System.Drawing.Color.White;
+            this.lblStaus7.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus7.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus7.Location = new System.Drawing.Point(383, 370);
+            this.lblStaus7.Name = "lblStaus7";
+            this.lblStaus7.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus7.Text = "-";
+            this.lblStaus7.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus6.BackColor = System.Drawing.Color.White;
+            this.lblStaus6.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus6.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus6.Location = new System.Drawing.Point(383, 338);
+            this.lblStaus6.Name = "lblStaus6";
+            this.lblStaus6.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus6.Text = "-";
+            this.lblStaus6.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus5.BackColor = System.Drawing.Color.White;
+            this.lblStaus5.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus5.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus5.Location = new System.Drawing.Point(383, 306);
+            this.lblStaus5.Name = "lblStaus5";
+            this.lblStaus5.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus5.Text = "-";
+            this.lblStaus5.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus4.BackColor = System.Drawing.Color.White;
+            this.lblStaus4.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus4.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus4.Location = new System.Drawing.Point(383, 274);
+            this.lblStaus4.Name = "lblStaus4";
+            this.lblStaus4.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus4.Text = "-";
+            this.lblStaus4.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus3.BackColor = System.Drawing.Color.White;
+            this.lblStaus3.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus3.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus3.Location = new System.Drawing.Point(383, 242);
+            this.lblStaus3.Name = "lblStaus3";
+            this.lblStaus3.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus3.Text = "-";
+            this.lblStaus3.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus2.BackColor = System.Drawing.Color.White;
+            this.lblStaus2.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus2.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus2.Location = new System.Drawing.Point(383, 210);
+            this.lblStaus2.Name = "lblStaus2";
+            this.lblStaus2.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus2.Text = "-";
+            this.lblStaus2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            this.lblStaus1.BackColor = System.Drawing.Color.White;
+            this.lblStaus1.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.lblStaus1.ForeColor = System.Drawing.Color.Black;
+            this.lblStaus1.Location = new System.Drawing.Point(383, 178);
+            this.lblStaus1.Name = "lblStaus1";
+            this.lblStaus1.Size = new System.Drawing.Size(71, 27);
+            this.lblStaus1.Text = "-";
+            this.lblStaus1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+
+            // btnNextPage
+            this.btnNextPage.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnNextPage.Location = new System.Drawing.Point(414, 54);
+            this.btnNextPage.Name = "btnNextPage";
+            this.btnNextPage.Size = new System.Drawing.Size(48, 29);
+            this.btnNextPage.TabIndex = 82;
+            this.btnNextPage.Text = ">";
+            this.btnNextPage.Click += new System.EventHandler(this.btnNextPage_Click_1);
+
+            // btnBackPage
+            this.btnBackPage.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular);
+            this.btnBackPage.Location = new System.Drawing.Point(346, 54);
+            this.btnBackPage.Name = "btnBackPage";
+            this.btnBackPage.Size = new System.Drawing.Size(49, 29);
+            this.btnBackPage.TabIndex = 81;
+            this.btnBackPage.Text = "<";
+            this.btnBackPage.Click += new System.EventHandler(this.btnBackPage_Click);
+
+            // Form (FrmStoreInbound)
+            System.Drawing.Size cl = new System.Drawing.Size(478, 615);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.BackColor = System.Drawing.Color.Lavender;
+            this.ClientSize = cl;
+            this.ControlBox = false;
+            this.Controls.Add(this.btnNextPage);
+            this.Controls.Add(this.btnBackPage);
+            this.Controls.Add(this.lblStaus10);
+            this.Controls.Add(this.lblStaus9);
+            this.Controls.Add(this.lblStaus8);
+            this.Controls.Add(this.lblStaus7);
+            this.Controls.Add(this.lblStaus6);
+            this.Controls.Add(this.lblStaus5);
+            this.Controls.Add(this.lblStaus4);
+            this.Controls.Add(this.lblStaus3);
+            this.Controls.Add(this.lblStaus2);
+            this.Controls.Add(this.lblStaus1);
+            this.Controls.Add(this.lblQtyAll);
+            this.Controls.Add(this.label8);
+            this.Controls.Add(this.btnAllDelete);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.btnDelete);
+            this.Controls.Add(this.label6);
+            this.Controls.Add(this.label7);
+            this.Controls.Add(this.btnConfirm);
+            this.Controls.Add(this.btnBack);
+            this.Controls.Add(this.dataGrid1);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.txtLocation);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.lblUser);
+            this.Controls.Add(this.label1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "FrmStoreInbound";
+            this.Load += new System.EventHandler(this.FrmStoreInbound_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmStoreInbound_KeyDown);
+
+            this.ResumeLayout(false);
+        }
+    }
+}
