@@ -4,11 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using btCommLibNet;
-using btFileLibNet;
-using btLibDefNet;
-using btScanLibNet;
-using btSysLibNet;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 
@@ -80,7 +75,7 @@ namespace LanveLin
             // A 240-pixel-wide screen gets the layout scaled down from the 478-wide design.
             if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width == 240)
             {
-                LanveLin.resolution.ScreenSize.VGAtoQVGA(this);
+                resolution.ScreenSize.VGAtoQVGA(this);
             }
 
             this.MaximizeBox = !this.MaximizeBox;

@@ -10,7 +10,6 @@ namespace LanveLin
     using System.Windows.Forms;
 
     // Import barcode scanner libraries
-    using BarcodeScanner;
 
     /// <summary>
     /// Stock taking screen display

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.ComponentModel;
-using LanveLin.Progress_Inbound;
 
 namespace LanveLin
 {

@@ -1,0 +1,9 @@
+#!/usr/bin/env bash
+# Builds and starts the program. Scans are read as lines of standard input (one line = one read).
+# Without a screen: xvfb-run -a -s "-screen 0 1024x768x24" ./start.sh
+set -euo pipefail
+repo=$(cd "$(dirname "$0")" && pwd)
+"$repo/setup.sh"
+dotnet build "$repo/src/LanveLin.csproj" -nologo -v q
+cd "$repo/src/bin/Debug"
+MONO_IOMAP=all exec mono 'net48\LanveLin.exe'
