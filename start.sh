@@ -6,4 +6,6 @@ repo=$(cd "$(dirname "$0")" && pwd)
 "$repo/setup.sh"
 dotnet build "$repo/src/LanveLin.csproj" -nologo -v q
 cd "$repo/src/bin/Debug"
-MONO_IOMAP=all exec mono 'net48\LanveLin.exe'
+# Run by a backslash path, as the screens take their folder from the module name up to the last backslash;
+# MONO_PATH finds the libraries beside it.
+MONO_IOMAP=all MONO_PATH="$PWD/net48" exec mono 'net48\LanveLin.exe'

@@ -1417,7 +1417,7 @@ namespace LanveLin
                 cmd.Parameters.AddWithValue("@partNo", partNo);
                 cmd.Parameters.AddWithValue("@serialNo", kanbanSerialNo);
                 cmd.Parameters.AddWithValue("@userId", FrmLogin._Form_LoginInstance.userName);
-                adapter.SelectCommand = cmd;
+                cmd.ExecuteNonQuery();
                 adapter = null;
                 conn.Close();
                 conn = null;

@@ -77,6 +77,7 @@ namespace LanveLin.Tests
         {
             for (int i = 0; i < 3; i++)
             {
+                Thread.Sleep(10);
                 Run(() => { });
             }
         }
@@ -91,6 +92,21 @@ namespace LanveLin.Tests
         public static T Open<T>() where T : Form
         {
             return Run(() => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible));
+        }
+
+        /// <summary>The open screen or dialog of type T, waiting up to five seconds for it to show.</summary>
+        public static T Wait<T>() where T : Form
+        {
+            for (int i = 0; i < 250; i++)
+            {
+                T form = Open<T>();
+                if (form != null)
+                {
+                    return form;
+                }
+                Thread.Sleep(20);
+            }
+            return null;
         }
 
         public static object Field(object target, string name)
@@ -126,7 +142,7 @@ namespace LanveLin.Tests
         /// <summary>The text of the open warning dialog, which is then closed with its OK button.</summary>
         public static string Warning()
         {
-            WarningErr2 dialog = Open<WarningErr2>();
+            WarningErr2 dialog = Wait<WarningErr2>();
             Assert.NotNull(dialog);
             string text = (Text(dialog, "lblWarning1") + " " + Text(dialog, "lblWarning2")).Trim();
             Click(dialog, "btnOK");
@@ -136,7 +152,7 @@ namespace LanveLin.Tests
         /// <summary>Answers the quantity dialog: types qty (null keeps the suggested one) and presses Enter.</summary>
         public static void Qty(string qty = null)
         {
-            FrmInputQty dialog = Open<FrmInputQty>();
+            FrmInputQty dialog = Wait<FrmInputQty>();
             Assert.NotNull(dialog);
             if (qty != null)
             {
@@ -148,7 +164,7 @@ namespace LanveLin.Tests
         /// <summary>A leader scans the override dialog; returns its warning lines.</summary>
         public static string Leader()
         {
-            FrmWarningLeader dialog = Open<FrmWarningLeader>();
+            FrmWarningLeader dialog = Wait<FrmWarningLeader>();
             Assert.NotNull(dialog);
             string text = string.Join(" ", new[] { "lblWarning1", "lblWarning2", "lblWarning3" }
                 .Where(l => Run(() => ((Control)Field(dialog, l)).Visible)).Select(l => Text(dialog, l)));
@@ -163,7 +179,7 @@ namespace LanveLin.Tests
             FrmLogin login = Run(() => { FrmLogin f = new FrmLogin(); f.Show(); return f; });
             Run(() => { ((TextBox)Field(login, "txtUserID")).Text = "user01"; ((TextBox)Field(login, "txtPassword")).Text = "1234"; });
             Click(login, "btnLogin");
-            return Open<FrmMainMenu>();
+            return Wait<FrmMainMenu>();
         }
 
         public static void Reset()
@@ -187,7 +203,7 @@ namespace LanveLin.Tests
         public static T Menu<T>(Form menu, string button) where T : Form
         {
             Click(menu, button);
-            return Open<T>();
+            return Wait<T>();
         }
 
         public static int Sql(string sql, params object[] values)
