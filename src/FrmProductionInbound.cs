@@ -581,9 +581,13 @@ namespace LanveLin
                             if (num == 2)
                             {
                                 // A BOM mismatch is recorded as an NG row, so Confirm is blocked
-                                // until it is deleted. sysRow starts at 1 when the list is empty.
+                                // until it is deleted. On an empty list this card also sets the
+                                // reference values that later cards are checked against.
                                 if (this.lstTable.Count == 0)
                                 {
+                                    this.sysKanbanCode = str;
+                                    this.sysKanbanPart = str4;
+                                    this.sysKanbanSerial = str6;
                                     this.sysRow = "1";
                                 }
                                 else
