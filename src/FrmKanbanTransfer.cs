@@ -2097,7 +2097,7 @@ namespace LanveLin
                     // Normal cards are updated with class "1" and status 1. All temporary pairs
                     // were already written in the loop above, so an error here returns with those
                     // writes kept.
-                    int returnVal = UpdateStatusKanban(sysKanbanCodeTemplary, "1", item.Partno, item.serialNo, 1, item.remainderClass);
+                    int returnVal = UpdateStatusKanban(sysKanbanCodeNormal, "1", item.Partno, item.serialNo, 1, item.remainderClass);
 
                     rowCount++;
 
