@@ -3,7 +3,7 @@
 # database of Settings.csv, db/schema.sql and db/seed.sql loaded, the /FlashDisk link and the local DB.
 set -euo pipefail
 repo=$(cd "$(dirname "$0")" && pwd)
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v sqlite3 >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null || ! command -v sqlite3 >/dev/null || ! command -v pg_ctlcluster >/dev/null; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel xvfb xauth sqlite3 postgresql >/dev/null
 fi
