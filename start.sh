@@ -3,8 +3,9 @@
 # Without a screen: xvfb-run -a -s "-screen 0 1024x768x24" ./start.sh
 set -euo pipefail
 repo=$(cd "$(dirname "$0")" && pwd)
-"$repo/setup.sh"
-dotnet build "$repo/src/LanveLin.csproj" -nologo -v q
+# Standard input is left for the scans.
+"$repo/setup.sh" < /dev/null
+dotnet build "$repo/src/LanveLin.csproj" -nologo -v q < /dev/null
 cd "$repo/src/bin/Debug"
 # Run by a backslash path, as the screens take their folder from the module name up to the last backslash;
 # MONO_PATH finds the libraries beside it.
