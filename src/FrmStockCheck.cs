@@ -46,15 +46,31 @@ namespace LanveLin
             dataGrid1.RowHeadersVisible = false;
             DataGridTableStyle ts1 = new DataGridTableStyle();
             ts1.MappingName = new BindingList<DisplayTable>().GetType().Name;
-            string[,] columns = { { "DRow", "#", "25" }, { "Partno", "Part no", "120" }, { "serialNo", "Serial", "90" }, { "locationId", "Location", "110" }, { "qtySerial", "Qty", "60" } };
-            for (int i = 0; i < columns.GetLength(0); i++)
-            {
-                DataGridTextBoxColumn TextCol = new DataGridTextBoxColumn();
-                TextCol.MappingName = columns[i, 0];
-                TextCol.HeaderText = columns[i, 1];
-                TextCol.Width = Convert.ToInt32(columns[i, 2]);
-                ts1.GridColumnStyles.Add(TextCol);
-            }
+            DataGridTextBoxColumn TextCol0 = new DataGridTextBoxColumn();
+            TextCol0.Width = 25;
+            TextCol0.MappingName = "DRow";
+            TextCol0.HeaderText = "#";
+            ts1.GridColumnStyles.Add(TextCol0);
+            DataGridTextBoxColumn TextCol1 = new DataGridTextBoxColumn();
+            TextCol1.Width = 120;
+            TextCol1.MappingName = "Partno";
+            TextCol1.HeaderText = "Part no";
+            ts1.GridColumnStyles.Add(TextCol1);
+            DataGridTextBoxColumn TextCol2 = new DataGridTextBoxColumn();
+            TextCol2.Width = 90;
+            TextCol2.MappingName = "serialNo";
+            TextCol2.HeaderText = "Serial";
+            ts1.GridColumnStyles.Add(TextCol2);
+            DataGridTextBoxColumn TextCol3 = new DataGridTextBoxColumn();
+            TextCol3.Width = 110;
+            TextCol3.MappingName = "locationId";
+            TextCol3.HeaderText = "Location";
+            ts1.GridColumnStyles.Add(TextCol3);
+            DataGridTextBoxColumn TextCol4 = new DataGridTextBoxColumn();
+            TextCol4.Width = 60;
+            TextCol4.MappingName = "qtySerial";
+            TextCol4.HeaderText = "Qty";
+            ts1.GridColumnStyles.Add(TextCol4);
             dataGrid1.TableStyles.Clear();
             dataGrid1.TableStyles.Add(ts1);
         }

@@ -17,7 +17,6 @@ namespace LanveLin.Tests
     /// </summary>
     public class Ui
     {
-        public static readonly string Connection = "Host=127.0.0.1;Username=lanvelin;Password=lanvelin;Database=lanvelin";
         private static Form marshal;
         private static readonly AutoResetEvent ready = new AutoResetEvent(false);
 
@@ -208,29 +207,28 @@ namespace LanveLin.Tests
 
         public static int Sql(string sql, params object[] values)
         {
-            using (NpgsqlConnection connection = new NpgsqlConnection(Connection))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                {
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                }
-                connection.Open();
-                return command.ExecuteNonQuery();
-            }
+            return Command(sql, values, command => command.ExecuteNonQuery());
         }
 
         public static object Value(string sql, params object[] values)
         {
-            using (NpgsqlConnection connection = new NpgsqlConnection(Connection))
-            using (NpgsqlCommand command = new NpgsqlCommand(sql, connection))
+            return Command(sql, values, command => command.ExecuteScalar());
+        }
+
+        /// <summary>Runs SQL with values @p0, @p1, ... on the database that Settings.csv names.</summary>
+        private static T Command<T>(string sql, object[] values, Func<NpgsqlCommand, T> run)
+        {
+            string[] settings = File.ReadAllLines("/FlashDisk/BT_FILES/drv1/VELLAVAN_Stock/Settings.csv")[0].Split(',');
+            string connection = "Host=" + settings[1] + ";Database=" + settings[2] + ";Username=" + settings[3] + ";Password=" + settings[4];
+            using (NpgsqlConnection conn = new NpgsqlConnection(connection))
+            using (NpgsqlCommand command = new NpgsqlCommand(sql, conn))
             {
                 for (int i = 0; i < values.Length; i++)
                 {
                     command.Parameters.AddWithValue("p" + i, values[i]);
                 }
-                connection.Open();
-                return command.ExecuteScalar();
+                conn.Open();
+                return run(command);
             }
         }
 
