@@ -7,7 +7,11 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel xvfb xauth sqlite3 postgresql >/dev/null
 fi
-pg_lsclusters -h | grep -q online || pg_ctlcluster 15 main start
+if ! pg_lsclusters -h | grep -q online; then
+    # A lock left by a postmaster that is gone (e.g. a copied machine) blocks the start; the cluster is down, so drop it.
+    rm -f /var/run/postgresql/.s.PGSQL.5432.lock
+    pg_ctlcluster 15 main start
+fi
 IFS=, read -r _ _ db user pass _ < "$repo/FlashDisk/BT_FILES/drv1/VELLAVAN_Stock/Settings.csv"
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname = '$user'\"" | grep -q 1 \
     || su postgres -c "psql -qc \"CREATE ROLE $user LOGIN PASSWORD '$pass'\""
