@@ -1865,8 +1865,8 @@ namespace LanveLin
                     sysRow = "";
                 }
 
-                // Renumbers the remaining rows 1..n through a temporary list. Only part number,
-                // row number, serial, quantity and status are copied into the rebuilt entries.
+                // Renumbers the remaining rows 1..n through a temporary list. Part number, serial, quantity,
+                // status, kanban code, class, remainder and label are copied into the rebuilt entries.
                 Int32 checkRemark = 1;
                 lstTableTemplaryTemp.Clear();
                 foreach (DisplayTable item in lstTableTemplary)
@@ -1877,7 +1877,11 @@ namespace LanveLin
                         DRow = checkRemark.ToString(),
                         serialNo = item.serialNo,
                         qtySerial = item.qtySerial,
-                        statusSerial = item.statusSerial
+                        statusSerial = item.statusSerial,
+                        kanbanCode = item.kanbanCode,
+                        kanbanClass = item.kanbanClass,
+                        remainderClass = item.remainderClass,
+                        tempKanban = item.tempKanban
                     });
 
                     checkRemark++;
@@ -1892,7 +1896,11 @@ namespace LanveLin
                         DRow = item.DRow,
                         serialNo = item.serialNo,
                         qtySerial = item.qtySerial,
-                        statusSerial = item.statusSerial
+                        statusSerial = item.statusSerial,
+                        kanbanCode = item.kanbanCode,
+                        kanbanClass = item.kanbanClass,
+                        remainderClass = item.remainderClass,
+                        tempKanban = item.tempKanban
                     });
                 }
 
@@ -1923,7 +1931,11 @@ namespace LanveLin
                         DRow = checkRemark.ToString(),
                         serialNo = item.serialNo,
                         qtySerial = item.qtySerial,
-                        statusSerial = item.statusSerial
+                        statusSerial = item.statusSerial,
+                        kanbanCode = item.kanbanCode,
+                        kanbanClass = item.kanbanClass,
+                        remainderClass = item.remainderClass,
+                        normalKanban = item.normalKanban
                     });
 
                     checkRemark++;
@@ -1938,7 +1950,11 @@ namespace LanveLin
                         DRow = item.DRow,
                         serialNo = item.serialNo,
                         qtySerial = item.qtySerial,
-                        statusSerial = item.statusSerial
+                        statusSerial = item.statusSerial,
+                        kanbanCode = item.kanbanCode,
+                        kanbanClass = item.kanbanClass,
+                        remainderClass = item.remainderClass,
+                        normalKanban = item.normalKanban
                     });
                 }
 

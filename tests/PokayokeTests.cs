@@ -74,6 +74,7 @@ namespace LanveLin.Tests
             Ui.Key(screen, "dgNormalKanban", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal("T1", Ui.Value("SELECT string_agg(temp_serial_no, ',') FROM t_kanban_transfer WHERE temp_parts_no = @p0", part));
+            Assert.Equal("5|2|0|" + part + "|4|T1 5 2 0 6|1|0|" + part + "|4|N1 6", Ui.Value("SELECT concat_ws(' ', temp_kanban, temp_kanban_code, temp_kanban_class, temp_remainder_class, normal_kanban, normal_kanban_code) FROM t_kanban_transfer WHERE temp_parts_no = @p0", part));
             Assert.Equal(1, Status("T3"));
         }
     }
