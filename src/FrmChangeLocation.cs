@@ -23,6 +23,7 @@ namespace LanveLin
         public FrmChangeLocation()
         {
             InitializeComponent();
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable);
             btScanLib = BtScanLib.getInstance();//scanner lib
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);//event for read barcode
             btScanLib.Debug = false;//set alert message

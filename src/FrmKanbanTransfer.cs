@@ -42,6 +42,8 @@ namespace LanveLin
         public FrmKanbanTransfer()
         {
             InitializeComponent();
+            dgTemplaryKanban.DataSource = new BindingList<DisplayTable>(lstTableTemplaryShow);
+            dgNormalKanban.DataSource = new BindingList<DisplayTable>(lstTableNormalShow);
 
             this.btScanLib = BtScanLib.getInstance();
             this.btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

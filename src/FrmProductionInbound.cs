@@ -64,6 +64,7 @@ namespace LanveLin
         public FrmProductionInbound()
         {
             this.InitializeComponent();
+            this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow);
             // The scanner is a shared instance. This form must detach its handler and disable the
             // scanner on every exit path, or scans keep reaching a closed form.
             this.btScanLib = BtScanLib.getInstance();

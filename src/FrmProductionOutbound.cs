@@ -39,6 +39,7 @@ namespace LanveLin
         public FrmProductionOutbound()
         {
             InitializeComponent();
+            dataGrid1.DataSource = new System.ComponentModel.BindingList<DisplayTable>(lstTableShow);
 
             //========================================================================
             //--	Config Scan 1	----------------------------------------------------

@@ -65,6 +65,7 @@ namespace LanveLin
         public FrmReInbound()
         {
             InitializeComponent();
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow);
 
             // The scanner is a shared singleton. The handler must be detached again before this
             // form closes, or the form keeps receiving scans.

@@ -52,6 +52,7 @@ namespace LanveLin
         public FrmReOutbound()
         {
             InitializeComponent();
+            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableShow);
             // Open Scanner
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

@@ -108,6 +108,7 @@ namespace LanveLin
         {
             // The controls must exist before the handlers below are attached to them.
             InitializeComponent();
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable);
 
             // The scanner comes from a shared instance and is enabled as soon as the form is
             // constructed.

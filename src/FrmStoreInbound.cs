@@ -52,6 +52,7 @@ namespace LanveLin
         public FrmStoreInbound()
         {
             InitializeComponent();
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow);
             // The scanner is a shared instance; this form hooks OnScan here and must unhook it
             // before closing or opening another scanning dialog.
             btScanLib = BtScanLib.getInstance();

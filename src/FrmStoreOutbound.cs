@@ -510,6 +510,8 @@ namespace LanveLin
         public FrmStoreOutbound()
         {
             InitializeComponent();
+            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableStoreShow);
+            dgPickupKanban.DataSource = new BindingList<DisplayTable>(lstTablePickupShow);
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false;

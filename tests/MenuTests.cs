@@ -33,6 +33,35 @@ namespace LanveLin.Tests
         }
 
         [Fact]
+        public void ScanningScreensGoBackByMouseWhileTheirListsAreEmpty()
+        {
+            Back<FrmInboundMenu, FrmStoreInbound>("btnInbound", "btnStoreInbound");
+            Back<FrmInboundMenu, FrmReInbound>("btnInbound", "btnReInbound");
+            Back<FrmInboundMenu, FrmProductionInbound>("btnInbound", "btnProductionInbound");
+            Back<FrmOutboundMenu, FrmStoreOutbound>("btnOutbound", "btnStoreOutbound", Keys.F4);
+            Back<FrmOutboundMenu, FrmReOutbound>("btnOutbound", "btnReOutbound");
+            Back<FrmOutboundMenu, FrmProductionOutbound>("btnOutbound", "btnProductionOutbound");
+            Back<FrmOutboundMenu, FrmKanbanTransfer>("btnOutbound", "btnKanbanTransfer");
+            Back<FrmStockMenu, FrmStockCheck>("btnStockManagement", "btnStockCheck");
+            Back<FrmStockMenu, FrmChangeLocation>("btnStockManagement", "btnChangeLocation");
+        }
+
+        /// <summary>Opens the screen, optionally confirms its empty list first, and clicks Back: a click moves the focus to the button.</summary>
+        private static void Back<TMenu, TScreen>(string menuButton, string button, Keys confirm = Keys.None) where TMenu : Form where TScreen : Form
+        {
+            TMenu menu = Ui.Menu<TMenu>(Ui.Login(), menuButton);
+            TScreen screen = Ui.Menu<TScreen>(menu, button);
+            if (confirm != Keys.None)
+            {
+                Ui.Key(screen, "dgStoreKanban", confirm);
+                Assert.Equal("Empty Data", Ui.Warning());
+            }
+            Ui.Run(() => screen.ActiveControl = (Control)Ui.Field(screen, "btnBack"));
+            Ui.Click(screen, "btnBack");
+            Assert.Same(menu, Ui.Open<TMenu>());
+        }
+
+        [Fact]
         public void AppCloseEndsTheProgram()
         {
             FrmMainMenu main = Ui.Login();
