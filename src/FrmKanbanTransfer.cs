@@ -42,8 +42,9 @@ namespace LanveLin
         public FrmKanbanTransfer()
         {
             InitializeComponent();
-            dgTemplaryKanban.DataSource = new BindingList<DisplayTable>(lstTableTemplaryShow);
-            dgNormalKanban.DataSource = new BindingList<DisplayTable>(lstTableNormalShow);
+            // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
+            dgTemplaryKanban.DataSource = new BindingList<DisplayTable>(lstTableTemplaryShow) { AllowNew = false };
+            dgNormalKanban.DataSource = new BindingList<DisplayTable>(lstTableNormalShow) { AllowNew = false };
 
             this.btScanLib = BtScanLib.getInstance();
             this.btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

@@ -64,7 +64,8 @@ namespace LanveLin
         public FrmProductionInbound()
         {
             this.InitializeComponent();
-            this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow);
+            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow) { AllowNew = false };
             // The scanner is a shared instance. This form must detach its handler and disable the
             // scanner on every exit path, or scans keep reaching a closed form.
             this.btScanLib = BtScanLib.getInstance();

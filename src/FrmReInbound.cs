@@ -65,7 +65,8 @@ namespace LanveLin
         public FrmReInbound()
         {
             InitializeComponent();
-            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow);
+            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
 
             // The scanner is a shared singleton. The handler must be detached again before this
             // form closes, or the form keeps receiving scans.

@@ -52,7 +52,8 @@ namespace LanveLin
         public FrmReOutbound()
         {
             InitializeComponent();
-            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableShow);
+            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
             // Open Scanner
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

@@ -15,7 +15,8 @@ namespace LanveLin
         public FrmStockCheck()
         {
             InitializeComponent();
-            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable);
+            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
             btScanLib = BtScanLib.getInstance();//scanner lib
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);//event for read barcode
             btScanLib.Debug = false;//set alert message

@@ -108,7 +108,8 @@ namespace LanveLin
         {
             // The controls must exist before the handlers below are attached to them.
             InitializeComponent();
-            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable);
+            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
 
             // The scanner comes from a shared instance and is enabled as soon as the form is
             // constructed.

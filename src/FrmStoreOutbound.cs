@@ -510,8 +510,9 @@ namespace LanveLin
         public FrmStoreOutbound()
         {
             InitializeComponent();
-            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableStoreShow);
-            dgPickupKanban.DataSource = new BindingList<DisplayTable>(lstTablePickupShow);
+            // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
+            dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableStoreShow) { AllowNew = false };
+            dgPickupKanban.DataSource = new BindingList<DisplayTable>(lstTablePickupShow) { AllowNew = false };
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false;

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,28 +34,38 @@ namespace LanveLin.Tests
         }
 
         [Fact]
-        public void ScanningScreensGoBackByMouseWhileTheirListsAreEmpty()
+        public void ScanningScreensTakeKeysAndGoBackByMouseWhileTheirListsAreEmpty()
         {
             Back<FrmInboundMenu, FrmStoreInbound>("btnInbound", "btnStoreInbound");
             Back<FrmInboundMenu, FrmReInbound>("btnInbound", "btnReInbound");
             Back<FrmInboundMenu, FrmProductionInbound>("btnInbound", "btnProductionInbound");
-            Back<FrmOutboundMenu, FrmStoreOutbound>("btnOutbound", "btnStoreOutbound", Keys.F4);
+            Back<FrmOutboundMenu, FrmStoreOutbound>("btnOutbound", "btnStoreOutbound");
             Back<FrmOutboundMenu, FrmReOutbound>("btnOutbound", "btnReOutbound");
             Back<FrmOutboundMenu, FrmProductionOutbound>("btnOutbound", "btnProductionOutbound");
             Back<FrmOutboundMenu, FrmKanbanTransfer>("btnOutbound", "btnKanbanTransfer");
-            Back<FrmStockMenu, FrmStockCheck>("btnStockManagement", "btnStockCheck");
+            Back<FrmStockMenu, FrmStockCheck>("btnStockManagement", "btnStockCheck", false);
             Back<FrmStockMenu, FrmChangeLocation>("btnStockManagement", "btnChangeLocation");
         }
 
-        /// <summary>Opens the screen, optionally confirms its empty list first, and clicks Back: a click moves the focus to the button.</summary>
-        private static void Back<TMenu, TScreen>(string menuButton, string button, Keys confirm = Keys.None) where TMenu : Form where TScreen : Form
+        /// <summary>
+        /// A key on the control that has the focus reaches the screen: F4 warns of the empty list (F1 goes back
+        /// where there is no Confirm). Then a click on Back, which first moves the focus to the button, returns
+        /// to the menu.
+        /// </summary>
+        private static void Back<TMenu, TScreen>(string menuButton, string button, bool confirms = true) where TMenu : Form where TScreen : Form
         {
             TMenu menu = Ui.Menu<TMenu>(Ui.Login(), menuButton);
             TScreen screen = Ui.Menu<TScreen>(menu, button);
-            if (confirm != Keys.None)
+            Ui.Press(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(screen.ActiveControl, new object[] { new KeyEventArgs(confirms ? Keys.F4 : Keys.F1) }));
+            if (confirms)
             {
-                Ui.Key(screen, "dgStoreKanban", confirm);
                 Assert.Equal("Empty Data", Ui.Warning());
+            }
+            else
+            {
+                Assert.Same(menu, Ui.Open<TMenu>());
+                screen = Ui.Menu<TScreen>(menu, button);
             }
             Ui.Run(() => screen.ActiveControl = (Control)Ui.Field(screen, "btnBack"));
             Ui.Click(screen, "btnBack");
