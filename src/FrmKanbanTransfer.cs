@@ -45,6 +45,8 @@ namespace LanveLin
             // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
             dgTemplaryKanban.DataSource = new BindingList<DisplayTable>(lstTableTemplaryShow) { AllowNew = false };
             dgNormalKanban.DataSource = new BindingList<DisplayTable>(lstTableNormalShow) { AllowNew = false };
+            InitialDataGridTemplaryKanban();
+            InitialDataGridNormalKanban();
 
             this.btScanLib = BtScanLib.getInstance();
             this.btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

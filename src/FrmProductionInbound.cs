@@ -66,6 +66,7 @@ namespace LanveLin
             this.InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow) { AllowNew = false };
+            this.InitialDataGrid();
             // The scanner is a shared instance. This form must detach its handler and disable the
             // scanner on every exit path, or scans keep reaching a closed form.
             this.btScanLib = BtScanLib.getInstance();

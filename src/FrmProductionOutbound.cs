@@ -41,6 +41,7 @@ namespace LanveLin
             InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             dataGrid1.DataSource = new System.ComponentModel.BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
+            InitialDataGrid();
 
             //========================================================================
             //--	Config Scan 1	----------------------------------------------------

@@ -67,6 +67,7 @@ namespace LanveLin
             InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
+            InitialDataGrid();
 
             // The scanner is a shared singleton. The handler must be detached again before this
             // form closes, or the form keeps receiving scans.

@@ -54,6 +54,7 @@ namespace LanveLin
             InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
+            InitialDataGridStoreKanban();
             // Open Scanner
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);

@@ -17,6 +17,7 @@ namespace LanveLin
             InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
+            InitialDataGrid();
             btScanLib = BtScanLib.getInstance();//scanner lib
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);//event for read barcode
             btScanLib.Debug = false;//set alert message

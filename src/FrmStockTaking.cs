@@ -110,6 +110,7 @@ namespace LanveLin
             InitializeComponent();
             // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
+            InitialDataGrid();
 
             // The scanner comes from a shared instance and is enabled as soon as the form is
             // constructed.

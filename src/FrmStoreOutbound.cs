@@ -513,6 +513,8 @@ namespace LanveLin
             // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
             dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableStoreShow) { AllowNew = false };
             dgPickupKanban.DataSource = new BindingList<DisplayTable>(lstTablePickupShow) { AllowNew = false };
+            InitialDataGridStoreKanban();
+            InitialDataGridPickupKanban();
             btScanLib = BtScanLib.getInstance();
             btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
             btScanLib.Debug = false;
