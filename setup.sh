@@ -17,8 +17,11 @@ su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname = '$user'\"" | 
     || su postgres -c "psql -qc \"CREATE ROLE $user LOGIN PASSWORD '$pass'\""
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname = '$db'\"" | grep -q 1 \
     || su postgres -c "psql -qc 'CREATE DATABASE $db OWNER $user'"
-PGPASSWORD=$pass psql -h 127.0.0.1 -U "$user" -d "$db" -q -v ON_ERROR_STOP=1 -c 'SET client_min_messages = warning' \
-    -f "$repo/db/schema.sql" -f "$repo/db/seed.sql"
+# With --keep (start.sh), a database that has its tables keeps its data; otherwise both files are loaded afresh.
+if [ "${1:-}" != --keep ] || [ -z "$(PGPASSWORD=$pass psql -h 127.0.0.1 -U "$user" -d "$db" -tAc "SELECT to_regclass('m_user')")" ]; then
+    PGPASSWORD=$pass psql -h 127.0.0.1 -U "$user" -d "$db" -q -v ON_ERROR_STOP=1 -c 'SET client_min_messages = warning' \
+        -f "$repo/db/schema.sql" -f "$repo/db/seed.sql"
+fi
 ln -sfn "$repo/FlashDisk" /FlashDisk
 local_db="$repo/FlashDisk/BT_FILES/drv1/VELLAVAN_Stock/HT_VELLAVAN.DB"
 sqlite3 "$local_db" < "$repo/FlashDisk/BT_FILES/drv1/VELLAVAN_Stock/HT_VELLAVAN.sql"
