@@ -605,10 +605,10 @@ namespace LanveLin
         /// </summary>
         private int CheckInboundScan(string partNo, string kanbanSerialNo, decimal qtyScan, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
             try
             {
 
-                System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
@@ -651,6 +651,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (SQLConn != null)
+                {
+                    SQLConn.Close();
+                }
                 return 3;
             }
 
@@ -665,10 +669,10 @@ namespace LanveLin
         /// <returns></returns>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
             try
             {
 
-                System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
@@ -717,6 +721,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (SQLConn != null)
+                {
+                    SQLConn.Close();
+                }
                 return 3;
             }
 
@@ -742,10 +750,10 @@ namespace LanveLin
         /// <returns>1 = Complete , 3= DB error</returns>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status, string remainderClass)
         {
+            System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
             try
             {
 
-                System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
@@ -780,6 +788,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (SQLConn != null)
+                {
+                    SQLConn.Close();
+                }
                 return 3;
             }
 
@@ -793,10 +805,10 @@ namespace LanveLin
         /// <returns></returns>        
         private int InsertOutbound(string partNo, string serial, string quantity, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
             try
             {
 
-                System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
@@ -828,6 +840,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (SQLConn != null)
+                {
+                    SQLConn.Close();
+                }
                 return 3;
             }
 
@@ -1056,10 +1072,10 @@ namespace LanveLin
         /// <returns></returns>
         private int InsertKB()
         {
+            System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
             try
             {
                
-                System.Data.SqlClient.SqlConnection SQLConn = new SqlConnection();
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
@@ -1104,6 +1120,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (SQLConn != null)
+                {
+                    SQLConn.Close();
+                }
                 return 3;
             }
 
@@ -1125,7 +1145,7 @@ namespace LanveLin
 
             // This local dbIdx hides the field, so the export does not touch the handle held by
             // openDB.
-            int dbIdx = Bt.FileLib.SQLite.btSQLiteOpen(new StringBuilder(dbFilePath));
+            int dbIdx = Bt.FileLib.SQLite.btSQLiteOpen(new StringBuilder(dbFileName));
             if (dbIdx <= 0)
             {
                 return ret;
@@ -1178,8 +1198,9 @@ namespace LanveLin
                             // Build a SQL statement.
                             sqlCmd = new StringBuilder("SELECT * FROM " + tableName + ";");
 
-                            // A second command is created for each table, but only the last one is
-                            // deleted at the end.
+                            // A second command is created for each table; the one of the table
+                            // before is deleted first, and the last one at the end.
+                            if (cmd2Idx > 0) Bt.FileLib.SQLite.btSQLiteCmdDelete(cmd2Idx);
                             cmd2Idx = Bt.FileLib.SQLite.btSQLiteCmdCreate(dbIdx);
                             if (cmd2Idx <= 0)
                             {
@@ -1228,9 +1249,8 @@ namespace LanveLin
 
                                             // Get a column value.
                                             Bt.FileLib.SQLite.btSQLiteCmdGetValue(cmd2Idx, column, buf, 8192);
-                                            // Quotes inside a value are not doubled, so a value
-                                            // containing " breaks the CSV field.
-                                            buffer.Append("\"" + Marshal.PtrToStringUni(buf) + "\"");
+                                            // Quotes inside a value are doubled.
+                                            buffer.Append("\"" + Marshal.PtrToStringUni(buf).Replace("\"", "\"\"") + "\"");
                                         }
 
                                         // Single line after column concatenation.

@@ -76,10 +76,10 @@ namespace LanveLin
         /// </summary>
         private int CheckLocationScan(string location)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 DataSet dataSet = new DataSet();
@@ -99,6 +99,7 @@ namespace LanveLin
                 command.Parameters.Add(new SqlParameter("@location", (object)location ?? ""));
                 dataAdapter.SelectCommand = command;
                 dataAdapter.Fill(dataSet);
+                conn.Close();
                 dt = dataSet.Tables[0];
                 if (dt.Rows.Count > 0)
                 {
@@ -111,6 +112,7 @@ namespace LanveLin
             }
             catch (Exception exc)
             {
+                conn.Close();
                 return 3;
             }
         }
@@ -159,10 +161,10 @@ namespace LanveLin
         /// </summary>
         private string CheckStockScan(string PartNo, string serial)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 DataSet dataSet = new DataSet();
@@ -182,6 +184,7 @@ namespace LanveLin
                 command.Parameters.Add(new SqlParameter("@serial", (object)serial ?? ""));
                 dataAdapter.SelectCommand = command;
                 dataAdapter.Fill(dataSet);
+                conn.Close();
                 dt = dataSet.Tables[0];
                 if (dt.Rows.Count > 0)
                 {
@@ -195,6 +198,7 @@ namespace LanveLin
             }
             catch (Exception exc)
             {
+                conn.Close();
                 return "3";
             }
         }
@@ -421,8 +425,8 @@ namespace LanveLin
 
         /// <summary>
         /// Moves every listed item to the scanned location, one stored-procedure call per row, then
-        /// returns to the menu. Failures inside UpdateStockTracking are swallowed, so the
-        /// completion message shows even when some rows were not updated.
+        /// returns to the menu. A failed row stops the confirm with "Error Database Connection"
+        /// and the screen stays open.
         /// </summary>
         private void btnConfirm_Click(object sender, EventArgs e)
         {
@@ -436,7 +440,13 @@ namespace LanveLin
             {
                 foreach (DisplayTable obj in lstTable)
                 {
-                    UpdateStockTracking(obj.Partno, txtNewLocation.Text, obj.serialNo, obj.qtySerial);
+                    if (UpdateStockTracking(obj.Partno, txtNewLocation.Text, obj.serialNo, obj.qtySerial) == 3)
+                    {
+                        WarningErr1 err = new WarningErr1("Error Database Connection ");
+                        err.ShowDialog();
+                        dataGrid1.Focus();
+                        return;
+                    }
                 }
                 WarningErr2 w = new WarningErr2("Data registration", "completed", "Green");
                 w.ShowDialog();
@@ -449,14 +459,14 @@ namespace LanveLin
                            
         }
         /// <summary>
-        /// Runs sp_update_change_stock for one item, recording the logged-in user. The qty string
-        /// must parse as a decimal; otherwise the exception is swallowed and that row is skipped.
+        /// Runs sp_update_change_stock for one item, recording the logged-in user. Returns 1 when
+        /// the call ran and 3 on any exception, including a qty string that is not a decimal.
         /// </summary>
-        private void UpdateStockTracking(string partNo, string locationId, string serial, string quantity)
+        private int UpdateStockTracking(string partNo, string locationId, string serial, string quantity)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 DataSet dataSet = new DataSet();
@@ -479,9 +489,12 @@ namespace LanveLin
                 command.ExecuteNonQuery();
                 conn.Close();
                 conn = null;
+                return 1;
             }
             catch (Exception exc)
             {
+                conn.Close();
+                return 3;
             }
         }
 

@@ -209,12 +209,12 @@ namespace LanveLin
         #region Query Data 
         private void SetPartNo()
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 // A new list is built on each call so part numbers from the last date range do not
                 // carry over.
                 partList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand Scmd = new SqlCommand();
                 SqlDataAdapter Sda = new SqlDataAdapter();
                 DataSet Sds = new DataSet();
@@ -225,10 +225,10 @@ namespace LanveLin
                 Scmd.Connection = conn;
                 Scmd.CommandText = strQuery;
                 Scmd.CommandType = CommandType.Text;
-                // Both dates are sent as text from DateTime.ToString, so their format follows the
-                // device culture.
-                Scmd.Parameters.Add(new SqlParameter("@dateFrom", dtpDateFrom.Value.ToString()));
-                Scmd.Parameters.Add(new SqlParameter("@dateTo", dtpDateTo.Value.ToString()));
+                // Both dates are sent as DateTime values, so the device culture does not change
+                // how the server reads them.
+                Scmd.Parameters.Add(new SqlParameter("@dateFrom", dtpDateFrom.Value));
+                Scmd.Parameters.Add(new SqlParameter("@dateTo", dtpDateTo.Value));
                 Sda.SelectCommand = Scmd;
                 Sda.Fill(Sds);
                 DataTable dt = Sds.Tables[0];
@@ -255,6 +255,13 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+                // Parts of another date range are not kept, and the failure is shown.
+                cmbPartNo.Items.Clear();
+                new WarningErr1("Error Database Connection ").ShowDialog();
             }
         }
 
@@ -290,10 +297,10 @@ namespace LanveLin
 
         private void SetTable(int processStart)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand Scmd = new SqlCommand();
                 SqlDataAdapter Sda = new SqlDataAdapter();
                 DataSet Sds = new DataSet();
@@ -314,8 +321,8 @@ namespace LanveLin
                 Scmd.Connection = conn;
                 Scmd.CommandText = strQuery;
                 Scmd.CommandType = CommandType.Text;
-                Scmd.Parameters.Add(new SqlParameter("@dateFrom", dtpDateFrom.Value.ToString()));
-                Scmd.Parameters.Add(new SqlParameter("@dateTo", dtpDateTo.Value.ToString()));
+                Scmd.Parameters.Add(new SqlParameter("@dateFrom", dtpDateFrom.Value));
+                Scmd.Parameters.Add(new SqlParameter("@dateTo", dtpDateTo.Value));
                 // The combo text is sent as typed or selected. An empty text is still sent as the
                 // part filter.
                 Scmd.Parameters.Add(new SqlParameter("@part", cmbPartNo.Text));
@@ -740,6 +747,15 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+                // The grid is bound again to what the lists hold, so a tapped row opens its own
+                // plan, and the failure is shown.
+                dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow);
+                InitialDataGrid();
+                new WarningErr1("Error Database Connection ").ShowDialog();
             }
         }
 

@@ -16,8 +16,7 @@ namespace LanveLin
         {
             InitializeComponent();
             // Key presses go to the focused control, not the form, so the form and every button
-            // share one F1/F4 handler.
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(FrmInboundMenu_KeyDown);
+            // share one F1/F4 handler; the form's own is attached in InitializeComponent.
             this.btnBack.KeyDown += new System.Windows.Forms.KeyEventHandler(FrmInboundMenu_KeyDown);
             this.btnMenu.KeyDown += new System.Windows.Forms.KeyEventHandler(FrmInboundMenu_KeyDown);
             this.btnInboundInspection.KeyDown += new System.Windows.Forms.KeyEventHandler(FrmInboundMenu_KeyDown);

@@ -69,8 +69,7 @@ namespace LanveLin
             this.btScanLib.Debug = false;
             this.btScanLib.Enable();
             // KeyDown is attached to every focusable control so the F1–F4 shortcuts work wherever
-            // the focus is. The form-level handler is also attached in InitializeComponent.
-            base.KeyDown += new KeyEventHandler(this.FrmInspectionDetail_KeyDown);
+            // the focus is. The form-level handler is attached in InitializeComponent.
             this.btnBack.KeyDown += new KeyEventHandler(this.FrmInspectionDetail_KeyDown);
             this.btnConfirm.KeyDown += new KeyEventHandler(this.FrmInspectionDetail_KeyDown);
             this.btnDelete.KeyDown += new KeyEventHandler(this.FrmInspectionDetail_KeyDown);
@@ -414,10 +413,11 @@ namespace LanveLin
             string quantity = "0";
             string serialNo = "";
             string status = "";
-            // A negative row number means no grid row is selected. In that case the last row of
-            // the full list is deleted instead, and nothing happens when the list is empty.
+            // A negative row number, or a shown page with no rows, means no grid row is selected.
+            // In that case the last row of the full list is deleted instead, and nothing happens
+            // when the list is empty.
             int row = this.dataGrid1.CurrentCell.RowNumber;
-            if (row >= 0)
+            if (row >= 0 && row < this.lstTableShow.Count)
             {
                 // row is an index into lstTableShow, the current page, because that is the list
                 // bound to the grid.
@@ -447,10 +447,10 @@ namespace LanveLin
 
         private int CheckDuplicateScan(string kanbanSerialNo)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -477,16 +477,20 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
 
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -522,15 +526,19 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
 
         private void DeleteAllInspectionDetail()
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 string sqlStmt = "EXEC sp_deleteAll_Inspection_Detail @prod_schd_id = " + this.Pid;
                 conn.ConnectionString = FrmLogin.strConnString;
@@ -544,15 +552,19 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
             this.SetTable(0);
         }
 
         private void DeleteInspectionDetail(string quantity, string kanbanSerialNo, string status)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 // The quantity text comes from the grid row. If it is not numeric, the delete is
                 // skipped through the catch, but the table is still refreshed.
@@ -573,6 +585,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
             this.SetTable(3);
         }
@@ -954,9 +970,9 @@ namespace LanveLin
 
         private void InsertInspectionDetail(string partNo, string quantity, string kanbanSerialNo, string status, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 // Qty is put into the SQL text as a decimal. The caller's quantity has already
                 // been turned from "" into "0".
@@ -980,6 +996,12 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+                // The scan is not saved, so the worker is told.
+                new WarningErr1("Error Database Connection ").ShowDialog();
             }
             this.SetTable(3);
         }
@@ -997,11 +1019,11 @@ namespace LanveLin
 
         private void SetTable(int processStart)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 string statusDetail = "";
                 this.tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1365,6 +1387,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 // If the refresh fails for any reason, the grid is reset to empty and the quantity
                 // to 0, so the screen never shows stale rows.
                 this.SetStartTable();
@@ -1373,9 +1399,9 @@ namespace LanveLin
 
         private int UpdateInspectionDetail(string status)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 string sqlStmt = "EXEC sp_update_status_Inbound_Inspection @prod_schd_id = " + this.Pid + " , @userId = @userId , @status = @status";
                 conn.ConnectionString = FrmLogin.strConnString;
@@ -1394,16 +1420,20 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
 
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 string sqlStmt = "EXEC sp_update_status_kanban_HT @kanbanCode = @kanbanCode , @kanbanClass = @kanbanClass , @partNo = @partNo , @serialNo = @serialNo , @userId = @userId , @status = " + status;
@@ -1425,6 +1455,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }

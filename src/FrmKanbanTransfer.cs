@@ -609,11 +609,11 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            SqlConnection connSql = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection connSql = new SqlConnection();
                 SqlCommand sqlCmd = new SqlCommand();
                 SqlDataAdapter daSql = new SqlDataAdapter();
                 DataSet dSet = new DataSet();
@@ -667,6 +667,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connSql != null)
+                {
+                    connSql.Close();
+                }
                 return 3;
             }
         }
@@ -677,11 +681,11 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status, string remainderClass)
         {
+            SqlConnection connSql = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection connSql = new SqlConnection();
                 SqlCommand sqlCmd = new SqlCommand();
                 SqlDataAdapter daSql = new SqlDataAdapter();
                 DataSet dSet = new DataSet();
@@ -721,6 +725,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connSql != null)
+                {
+                    connSql.Close();
+                }
                 return 3;
             }
         }
@@ -828,12 +836,42 @@ namespace LanveLin
                             {
                                 checkStatus = CheckStatusScan(tempKanbanCode, tempKanbanClass, tempKanbanPart, tempKanbanSerial, tempKanbanRemainder);
 
-                                // On the first temporary scan, a result of 4 is accepted just like
-                                // 1, and the card is added below as "OK". On later temporary
-                                // scans, 4 marks the row NG instead.
+                                // A result of 4 marks the first temporary card NG, as on later
+                                // temporary scans.
                                 if (checkStatus == 4)
                                 {
+                                    tempStatus = "NG";
 
+                                    lstTableTemplary.Add(new DisplayTable
+                                    {
+                                        Partno = tempKanbanPart,
+                                        DRow = sysRow,
+                                        serialNo = tempKanbanSerial,
+                                        qtySerial = tempKanbanQty,
+                                        statusSerial = tempStatus,
+                                        tempKanban = strRecv,
+                                        kanbanCode = tempKanbanCode,
+                                        kanbanClass = tempKanbanClass,
+                                        remainderClass = tempKanbanRemainder
+                                    });
+                                    SetTableTemplary(3);
+
+                                    this.btScanLib.OnScan -= new ScanEventHandler(btScanLib_OnScan);
+                                    this.btScanLib.Disable();
+                                    FrmWarningLeader _Form_WarningLeader = new FrmWarningLeader("Kanban status", "doesn't match", "");
+                                    _Form_WarningLeader.ShowDialog();
+                                    if (lstTableTemplary.Count > 0)
+                                    {
+                                        dgTemplaryKanban.CurrentRowIndex = lstTableTemplary.Count - 1;
+                                    }
+                                    dgTemplaryKanban.Focus();
+
+                                    this.btScanLib = BtScanLib.getInstance();
+                                    this.btScanLib.OnScan += new ScanEventHandler(btScanLib_OnScan);
+                                    btScanLib.Debug = false;
+                                    this.btScanLib.Enable();
+
+                                    return;
                                 }
                                 else
                                 {
@@ -1850,7 +1888,7 @@ namespace LanveLin
                 Int32 rows = this.dgTemplaryKanban.CurrentCell.RowNumber;
                 if (rows == -1)
                 {
-                    rows = lstTableTemplary.Count;
+                    rows = lstTableTemplaryShow.Count - 1;
                 }
 
                 // Column 0 of the grid holds the 1-based row number, so subtracting one gives the
@@ -1921,7 +1959,7 @@ namespace LanveLin
                 Int32 rows = this.dgNormalKanban.CurrentCell.RowNumber;
                 if (rows == -1)
                 {
-                    rows = lstTableNormal.Count;
+                    rows = lstTableNormalShow.Count - 1;
                 }
 
                 lstTableNormal.RemoveAt(Convert.ToInt32(this.dgNormalKanban[rows, 0].ToString()) - 1);
@@ -2062,13 +2100,26 @@ namespace LanveLin
                 }
             }
 
+            // Each temporary card needs its normal card before anything is written.
+            if (lstTableNormal.Count < lstTableTemplary.Count)
+            {
+                WarningErr1 _Form_WarningErr1Msg3 = new WarningErr1("Empty Data ");
+                _Form_WarningErr1Msg3.ShowDialog();
+                if (lstTableNormalShow.Count > 0)
+                {
+                    dgNormalKanban.CurrentRowIndex = lstTableNormalShow.Count - 1;
+                }
+                dgNormalKanban.Focus();
+                return;
+            }
+
             int rowCount = 0;
 
             foreach (DisplayTable item in lstTableTemplary)
             {
                 // Pairing is by position: the temporary row at index rowCount is matched with the
-                // normal row at the same index. This needs the normal list to be at least as long
-                // as the temporary list when Confirm is pressed. The NG checks above guarantee
+                // normal row at the same index; the check above makes the normal list as long as
+                // the temporary list. The NG checks above guarantee
                 // that both rows in every pair are "OK" at this point.
                 if (item.statusSerial == "OK" && lstTableNormal[rowCount].statusSerial == "OK")
                 {
@@ -2154,9 +2205,9 @@ namespace LanveLin
         private int InsertKanbanTransfer(string tempKanban, string tempPartNo, string tempSerial, string tempQuantity, string tempStatus, string tempKanbanCode, string tempKanbanClass, string tempRemainderClass,
                                          string normalKanban, string normalPartNo, string normalSerial, string normalQuantity, string normalStatus, string normalKanbanCode, string normalKanbanClass, string normalRemainderClass)
         {
+            SqlConnection connSql = new SqlConnection();
             try
             {
-                SqlConnection connSql = new SqlConnection();
                 SqlCommand sqlCmd = new SqlCommand();
                 SqlDataAdapter daSql = new SqlDataAdapter();
                 DataSet dSet = new DataSet();
@@ -2221,6 +2272,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connSql != null)
+                {
+                    connSql.Close();
+                }
                 return 3;
             }
         }

@@ -61,9 +61,9 @@ namespace LanveLin
         /// </summary>
         private int CheckLogin(string userID, string password)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -90,6 +90,7 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                conn.Close();
                 return 3;
             }
         }

@@ -131,10 +131,10 @@ namespace LanveLin
         /// </summary>
         private int CheckLineScan(string line)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet set = new DataSet();
@@ -147,6 +147,7 @@ namespace LanveLin
                 command.Parameters.AddWithValue("@location", line);
                 adapter.SelectCommand = command;
                 adapter.Fill(set);
+                connection.Close();
                 DataTable table = set.Tables[0];
                 if (table.Rows.Count > 0)
                 {
@@ -156,6 +157,7 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                connection.Close();
                 return 3;
             }
         }
@@ -845,6 +847,10 @@ namespace LanveLin
                             }
                         }
                     }
+                    catch (FormatException)
+                    {
+                        new WarningErr1("Kanban Format Incorrect").ShowDialog();
+                    }
                     catch (Exception)
                     {
                     }
@@ -868,10 +874,10 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet set = new DataSet();
@@ -906,6 +912,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 return 3;
             }
         }
@@ -916,10 +926,10 @@ namespace LanveLin
         /// </summary>
         private int CheckBOMScan(string fgParts, string partNo)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet set = new DataSet();
@@ -945,6 +955,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 return 3;
             }
         }
@@ -998,12 +1012,11 @@ namespace LanveLin
         {
             if (this.lstTable.Count != 0)
             {
-                // RowNumber is -1 when no grid row is current. Count is then used as the row index
-                // in the grid.
+                // RowNumber is -1 when no grid row is current. The last shown row is then used.
                 int rowNumber = this.dataGrid1.CurrentCell.RowNumber;
                 if (rowNumber == -1)
                 {
-                    rowNumber = this.lstTable.Count;
+                    rowNumber = this.lstTableShow.Count - 1;
                 }
                 // Column 0 holds the overall DRow number, not the position on the page, so
                 // subtracting 1 gives the index in lstTable even when a later page is shown. For
@@ -1084,10 +1097,10 @@ namespace LanveLin
                     }
                 }
 
-                // Each OK row is inserted with its own call and connection. If a later insert
-                // fails, the rows before it have already been written and the form stays open with
-                // the full list.
-                foreach (DisplayTable table2 in this.lstTable)
+                // Each OK row is inserted with its own call and connection. A written row leaves
+                // the list, so if a later insert fails, the form stays open with only the rows
+                // still to write.
+                foreach (DisplayTable table2 in this.lstTable.ToArray())
                 {
                     if (table2.statusSerial == "OK")
                     {
@@ -1105,6 +1118,8 @@ namespace LanveLin
                             this.dataGrid1.Focus();
                             return;
                         }
+                        this.lstTable.Remove(table2);
+                        this.SetTable(3);
                     }
                 }
                 // After success, the scanner is released before returning to the inbound menu, so
@@ -1123,10 +1138,10 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
                 this.tableList = new List<List<string>>();
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 string cmdText = "EXEC sp_update_status_kanban_HT @kanbanCode = @kanbanCode , @kanbanClass = @kanbanClass , @partNo = @partNo , @serialNo = @serialNo , @userId = @userId , @status = @status";
                 connection.ConnectionString = FrmLogin.strConnString;
@@ -1147,6 +1162,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 return 3;
             }
         }
@@ -1157,9 +1176,9 @@ namespace LanveLin
         /// </summary>
         private int InsertInbound(string partNo, string locationId, string serial, string quantity, string productNo)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 int num2 = Convert.ToInt32(quantity);
                 string cmdText = "EXEC sp_insert_Inbound_Production @partNo = @partNo , @locationId = @locationId , @serial = @serial , @qtySerial = @qtySerial , @userId = @userId , @productNo = @productNo";
@@ -1181,6 +1200,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 return 3;
             }
         }
@@ -1190,9 +1213,9 @@ namespace LanveLin
         /// </summary>
         private void DeleteProductionInbound(string line, string FGparts, string partNo)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 string cmdText = "EXEC sp_delete_Production_Inbound @parts_no = @parts_no , @line = @line , @FGparts = @FGparts";
                 connection.ConnectionString = FrmLogin.strConnString;
@@ -1209,6 +1232,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
             }
         }
 
@@ -1218,9 +1245,9 @@ namespace LanveLin
         /// </summary>
         private int InsertProductionInbound(string line, string FGparts, string partNo, string quantity, string kanbanSerialNo, string status, string kanbanCode, string kanbanClass, string remainderClass, string FGPartKanban)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 decimal num2 = Convert.ToDecimal(quantity);
                 string cmdText = "EXEC sp_insert_Production_Inbound @parts_no = @parts_no , @line = @line , @FGparts = @FGparts , @serialNo = @serialNo , @qtySerial = @qtySerial , @statusSerial = @statusSerial , @userId = @userId , @kanbanCode = @kanbanCode , @kanbanClass = @kanbanClass , @remainderClass = @remainderClass , @FGpartsKanban = @FGpartsKanban";
@@ -1247,6 +1274,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
                 return 3;
             }
         }
@@ -1257,9 +1288,9 @@ namespace LanveLin
         /// </summary>
         private void InsertInbound(string partNo, string locationId, string serial, string quantity)
         {
+            SqlConnection connection = new SqlConnection();
             try
             {
-                SqlConnection connection = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 int num2 = Convert.ToInt32(quantity);
                 string cmdText = "EXEC sp_insert_Inbound @partNo = @partNo , @locationId = @locationId , @serial = @serial , @qtySerial = @qtySerial , @userId = @userId";
@@ -1279,6 +1310,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (connection != null)
+                {
+                    connection.Close();
+                }
             }
         }
 
@@ -1685,7 +1720,6 @@ namespace LanveLin
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "FrmProductionInbound";
             this.Load += new System.EventHandler(this.FrmProductionInbound_Load);
-            this.KeyDown += new KeyEventHandler(this.FrmProductionInbound_KeyDown);
             this.ResumeLayout(false);
         }
     }

@@ -107,11 +107,11 @@ namespace LanveLin
         /// </summary>
         private int CheckLineScan(string line)
         {
+            var sqlConn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -130,6 +130,7 @@ namespace LanveLin
                 sqlCmd.Parameters.AddWithValue("@location", line ?? string.Empty);
                 sqlAdap.SelectCommand = sqlCmd;
                 sqlAdap.Fill(dtsDataSet);
+                sqlConn.Close();
 
                 dtb = dtsDataSet.Tables[0];
 
@@ -147,6 +148,7 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                sqlConn.Close();
                 return 3;
             }
         }
@@ -512,11 +514,11 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo)
         {
+            var sqlConn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -566,6 +568,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (sqlConn != null)
+                {
+                    sqlConn.Close();
+                }
                 return 3;
             }
         }
@@ -680,7 +686,7 @@ namespace LanveLin
                                     if (lstData.statusSerial == "OK")
                                     {
                                         // Convert.ToDecimal throws on a non-numeric quantity. The
-                                        // empty catch below then drops the whole scan without
+                                        // catch below then shows "Kanban Format Incorrect" without
                                         // adding a row.
                                         qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(lstData.qtySerial))
                                             .ToString();
@@ -820,12 +826,17 @@ namespace LanveLin
                                                      FGKanban = fgKanban
                                                  });
                                 SetTable(3);
-                                if (lstTable.Count > 0)
+                                if (lstTableShow.Count > 0)
                                 {
-                                    dataGrid1.CurrentRowIndex = lstTable.Count - 1;
+                                    dataGrid1.CurrentRowIndex = lstTableShow.Count - 1;
                                 }
                                 dataGrid1.Focus();
                             }
+                        }
+                        catch (FormatException)
+                        {
+                            var frmWarningErr1 = new WarningErr1("Kanban Format Incorrect");
+                            frmWarningErr1.ShowDialog();
                         }
                         catch (Exception ex)
                         {
@@ -861,13 +872,13 @@ namespace LanveLin
                 return;
 
             var row = dataGrid1.CurrentCell.RowNumber;
-            // RowNumber is -1 when no grid row is current, and the fallback then points one past
-            // the last shown row. It is a grid index, not a list index, so the lookup below reads
+            // RowNumber is -1 when no grid row is current, and the fallback then points at the
+            // last shown row. It is a grid index, not a list index, so the lookup below reads
             // the "#" column to find the lstTable position.
             if (row == -1)
             {
                 //if none row selected delete row last
-                row = lstTable.Count;
+                row = lstTableShow.Count - 1;
             }
 
             // Column 0 holds DRow, the 1-based position across all of lstTable, so subtracting 1
@@ -977,10 +988,10 @@ namespace LanveLin
                     }
                 }
 
-                // Each row makes three separate database calls with no shared transaction. If a
-                // later call fails, earlier rows, and earlier calls for the same row, stay written
-                // while the list on screen is kept.
-                foreach (var lstData in lstTable)
+                // Each row makes three separate database calls with no shared transaction. A
+                // written row leaves the list, so a confirm after a failed call writes only the
+                // rows still listed; earlier calls for the failed row stay written.
+                foreach (var lstData in lstTable.ToArray())
                 {
                     if (lstData.statusSerial == "OK")
                     {
@@ -1028,6 +1039,8 @@ namespace LanveLin
                             dataGrid1.Focus();
                             return;
                         }
+                        lstTable.Remove(lstData);
+                        SetTable(3);
                     }
                 }
                 var frmWarningErr2 = new WarningErr2("Data registration", "completed",
@@ -1051,9 +1064,9 @@ namespace LanveLin
                                              string kanbanSerialNo, string status, string kanbanCode, string kanbanClass,
                                              string remainderClass, string FGpartsKanban)
         {
+            var sqlConn = new SqlConnection();
             try
             {
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -1089,6 +1102,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (sqlConn != null)
+                {
+                    sqlConn.Close();
+                }
                 return 3; //case error access database
             }
         }
@@ -1100,11 +1117,11 @@ namespace LanveLin
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo,
                                        int status, string remainderClass)
         {
+            var sqlConn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -1136,6 +1153,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (sqlConn != null)
+                {
+                    sqlConn.Close();
+                }
                 return 3; //case error access database
             }
         }
@@ -1146,11 +1167,11 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanbanProduction(string FGkanban, int status)
         {
+            var sqlConn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -1177,6 +1198,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (sqlConn != null)
+                {
+                    sqlConn.Close();
+                }
                 return 3; //case error access database
             }
         }
@@ -1187,9 +1212,9 @@ namespace LanveLin
         /// </summary>
         private int InsertOutbound(string partNo, string serial, string quantity)
         {
+            var sqlConn = new SqlConnection();
             try
             {
-                var sqlConn = new SqlConnection();
                 var sqlCmd = new SqlCommand();
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
@@ -1214,6 +1239,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (sqlConn != null)
+                {
+                    sqlConn.Close();
+                }
                 return 3; //case error access database
             }
         }

@@ -138,11 +138,11 @@ namespace LanveLin
         /// </summary>
         private int CheckLocationScan(string location)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -164,6 +164,7 @@ namespace LanveLin
 
                 da.SelectCommand = cmd;
                 da.Fill(ds);
+                conn.Close();
 
                 dt = ds.Tables[0];
 
@@ -178,6 +179,7 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                conn.Close();
                 return 3;
             }
         }
@@ -597,11 +599,11 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -656,6 +658,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -667,11 +673,11 @@ namespace LanveLin
         /// </summary>
         private int CheckOutboundQty(string partNo, string kanbanSerialNo, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -721,6 +727,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -1266,11 +1276,11 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
 
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1311,6 +1321,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -1354,7 +1368,7 @@ namespace LanveLin
             // Each entry is written with its own commands and connections, and there is no shared
             // transaction. If a write fails, the loop stops, but the entries already processed
             // stay recorded.
-            foreach (DisplayTable dt in lstTable)
+            foreach (DisplayTable dt in lstTable.ToArray())
             {
                 if (dt.statusSerial == "OK")
                 {
@@ -1388,6 +1402,11 @@ namespace LanveLin
                         this.dataGrid1.Focus();
                         return;
                     }
+
+                    // A written row leaves the list, so a confirm after a failed call writes only
+                    // the rows still listed.
+                    lstTable.Remove(dt);
+                    SetTable(3);
                 }
             }
 
@@ -1404,9 +1423,9 @@ namespace LanveLin
 
         private void InsertStockTracking(string partNo, string locationId, string serial, string quantity)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1441,6 +1460,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
         }
 
@@ -1450,9 +1473,9 @@ namespace LanveLin
         /// </summary>
         private int InsertInbound(string partNo, string locationId, string serial, string quantity, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1495,6 +1518,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -1515,7 +1542,7 @@ namespace LanveLin
 
             if (ky == -1)
             {
-                ky = lstTable.Count;
+                ky = lstTableShow.Count - 1;
             }
             // Column 0 holds the "#" value, which is the 1-based position in lstTable. Subtracting
             // 1 gives the list index. Example: the third row on page two shows 13, so index 12 is

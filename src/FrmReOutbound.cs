@@ -113,6 +113,7 @@ namespace LanveLin
         /// </summary>
         private int CheckInboundScan(string partNo, string kanbanSerialNo, decimal qtyScan, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 // Reset first so a failed or empty lookup never leaves the previous scan's ceiling
@@ -120,7 +121,6 @@ namespace LanveLin
                 qtyReOutboung = 0;
                 tableList = new List<List<string>>();
                 //==============================================================
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -167,6 +167,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;//Connect database error
             }
         }
@@ -538,6 +542,11 @@ namespace LanveLin
 
                     }
                 }
+                catch (FormatException)
+                {
+                    LanveLin.WarningErr1 frmWarningErr1 = new WarningErr1("Kanban Format Incorrect");
+                    frmWarningErr1.ShowDialog();
+                }
                 catch (Exception ex)
                 {
 
@@ -562,11 +571,11 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo,string kanbanSerialNo, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
                 //==============================================================
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -619,6 +628,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;//connect db error
             }
         }
@@ -629,11 +642,11 @@ namespace LanveLin
         /// </summary>
         private string CheckTypeKanbanScan(string kanbanCode)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
                 //==============================================================
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -674,6 +687,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return "3";//connect db error
             }
         }
@@ -752,7 +769,7 @@ namespace LanveLin
             currentRow = dgStoreKanban.CurrentCell.RowNumber;
             if (currentRow == -1)
             {
-                currentRow = lstTableStore.Count;
+                currentRow = lstTableShow.Count - 1;
             }
             // Column 0 of the grid holds DRow, the 1-based position in lstTableStore. Subtracting
             // 1 gives the list index, which is why DRow is renumbered right after the removal.
@@ -846,13 +863,13 @@ namespace LanveLin
             int serialNoScanMinus1;
             if (lstTableStore.Count > 0)
             {
-                foreach (var item in lstTableStore)
+                foreach (var item in lstTableStore.ToArray())
                 {
                     if (item.statusSerial == "OK")
                     {
                         // Each row gets its outbound insert and then its status update, one row at
-                        // a time, with no shared transaction. If one fails partway, the earlier
-                        // rows stay written while the list stays on screen.
+                        // a time, with no shared transaction. A written row leaves the list, so a
+                        // confirm after a failed call writes only the rows still listed.
                         serialNoScanMinus1 = InsertOutbound(item.Partno, item.serialNo, item.qtySerial, item.kanbanCode,item.kanbanClass,item.remainderClass);
                         if (serialNoScanMinus1 == 3)
                         {
@@ -880,6 +897,8 @@ namespace LanveLin
                             return;
                         }
 
+                        lstTableStore.Remove(item);
+                        SetTable(3);
                     }
                 }
             }
@@ -899,12 +918,12 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo,int status, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
                 // to open database
                 //==============================================================
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -934,6 +953,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;//connect db error
             }
         }
@@ -944,10 +967,10 @@ namespace LanveLin
         /// </summary>
         private int InsertOutbound(string partNo, string serial, string quantity, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 //==============================================================
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adapter = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -978,6 +1001,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;//Connect database error
             }
         }

@@ -85,9 +85,9 @@ namespace LanveLin
         private int CheckStockScan(string PartNo, string serial, out DataRow stock)
         {
             stock = null;
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand command = new SqlCommand();
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 DataSet dataSet = new DataSet();
@@ -114,6 +114,7 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                conn.Close();
                 return 3;
             }
         }

@@ -25,8 +25,8 @@ namespace LanveLin
         {
             this.InitializeComponent();
             // The focused button gets the key press, not the form, so each button is hooked as
-            // well. That way F1 and F4 work whatever has focus.
-            base.KeyDown += new KeyEventHandler(this.FrmStockMenu_KeyDown);
+            // well, beside the form's own in InitializeComponent. That way F1 and F4 work whatever
+            // has focus.
             this.btnBack.KeyDown += new KeyEventHandler(this.FrmStockMenu_KeyDown);
             this.btnMenu.KeyDown += new KeyEventHandler(this.FrmStockMenu_KeyDown);
             this.btnStockCheck.KeyDown += new KeyEventHandler(this.FrmStockMenu_KeyDown);

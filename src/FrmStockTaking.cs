@@ -120,8 +120,7 @@ namespace LanveLin
             this.btScanLib.Enable();
 
             // KeyDown is attached to each child control so that F1 and F4 reach the shortcut
-            // handler whichever control has focus.
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmStockTaking_KeyDown);
+            // handler whichever control has focus; the form's own is in InitializeComponent.
             this.btnBack.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmStockTaking_KeyDown);
             this.btnConfirm.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmStockTaking_KeyDown);
             this.dtpCheckDate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmStockTaking_KeyDown);
@@ -280,7 +279,8 @@ namespace LanveLin
                 if (dt.Rows.Count > 0)
                 {
                     // The list is cleared only when rows come back. On result 2 or 3 the previous
-                    // rows stay in the grid and in lstTable, and Confirm still acts on them.
+                    // rows of the month stay in the grid and in lstTable, and Confirm still acts
+                    // on them; a date change clears them first.
                     lstTable.Clear();
 
                     // Each row must have the columns DRow, item_id, location_id, qty and st_qty. A
@@ -313,6 +313,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -375,6 +379,10 @@ namespace LanveLin
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -613,8 +621,11 @@ namespace LanveLin
         /// <param name="e">the event occured information</param>
         private void dtpCheckDate_ValueChanged(object sender, EventArgs e)
         {
-            // Changing the date clears the part filter and reloads the whole month.
+            // Changing the date clears the part filter and the list, and reloads the whole month,
+            // so rows of the month before are never confirmed under the new one.
             this.txtPartsNo.Text = "";
+            this.lstTable.Clear();
+            this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTable) { AllowNew = false };
             this.startStocktaking("", "", "0");
         }
 

@@ -118,10 +118,10 @@ namespace LanveLin
         /// </summary>
         private int CheckLocationScan(string location)
         {
+            var cnn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                var cnn = new SqlConnection();
                 var cmd = new SqlCommand();
                 var adap = new SqlDataAdapter();
                 var ds = new DataSet();
@@ -135,12 +135,14 @@ namespace LanveLin
                 cmd.Parameters.Add(new SqlParameter("@location", location ?? ""));
                 adap.SelectCommand = cmd;
                 adap.Fill(ds);
+                cnn.Close();
                 var dt = ds.Tables[0];
                 if (dt.Rows.Count > 0) return 1;
                 return 2;
             }
             catch (Exception)
             {
+                cnn.Close();
                 return 3;
             }
         }
@@ -371,10 +373,10 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, string remainderClass)
         {
+            var cnn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                var cnn = new SqlConnection();
                 var cmd = new SqlCommand();
                 var adap = new SqlDataAdapter();
                 var ds = new DataSet();
@@ -405,6 +407,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (cnn != null)
+                {
+                    cnn.Close();
+                }
                 return 3;
             }
         }
@@ -414,10 +420,10 @@ namespace LanveLin
         /// </summary>
         private int CheckItemLocation(string Location, string partNo)
         {
+            var cnn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                var cnn = new SqlConnection();
                 var cmd = new SqlCommand();
                 var adap = new SqlDataAdapter();
                 var ds = new DataSet();
@@ -440,6 +446,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (cnn != null)
+                {
+                    cnn.Close();
+                }
                 return 3;
             }
         }
@@ -852,6 +862,11 @@ namespace LanveLin
                             SetTable(3);
                         }
                     }
+                    catch (FormatException)
+                    {
+                        var warningErr = new WarningErr1("Key Qty Incorrect");
+                        warningErr.ShowDialog();
+                    }
                     catch (Exception) { }
                 }
                 else
@@ -879,10 +894,10 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(string kanbanCode, string kanbanClass, string partNo, string kanbanSerialNo, int status, string remainderClass)
         {
+            var cnn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                var cnn = new SqlConnection();
                 var cmd = new SqlCommand();
                 var adap = new SqlDataAdapter();
                 var ds = new DataSet();
@@ -908,6 +923,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (cnn != null)
+                {
+                    cnn.Close();
+                }
                 return 3;
             }
         }
@@ -941,7 +960,7 @@ namespace LanveLin
 
                 // Each OK row is inserted, then its kanban status is set to 1. A failure stops the
                 // loop, and rows written before it stay in the database.
-                foreach (var c1 in lstTable)
+                foreach (var c1 in lstTable.ToArray())
                 {
                     if (c1.statusSerial == "OK")
                     {
@@ -966,6 +985,11 @@ namespace LanveLin
                                 return;
                             }
                         }
+
+                        // A written row leaves the list, so a confirm after a failed call writes
+                        // only the rows still listed.
+                        lstTable.Remove(c1);
+                        SetTable(3);
                     }
                 }
 
@@ -986,9 +1010,9 @@ namespace LanveLin
         /// </summary>
         private int InsertInbound(string partNo, string locationId, string serial, string quantity, string kanbanCode, string kanbanClass, string remainderClass)
         {
+            var cnn = new SqlConnection();
             try
             {
-                var cnn = new SqlConnection();
                 var cmd = new SqlCommand();
                 var adap = new SqlDataAdapter();
                 var ds = new DataSet();
@@ -1016,6 +1040,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                if (cnn != null)
+                {
+                    cnn.Close();
+                }
                 return 3;
             }
         }
@@ -1046,7 +1074,7 @@ namespace LanveLin
             if (lstTable.Count == 0) return;
             // A row number of -1 means no current row, so the last row is used.
             int rn = dataGrid1.CurrentCell.RowNumber;
-            if (rn == -1) { rn = lstTable.Count; }
+            if (rn == -1) { rn = lstTableShow.Count - 1; }
             // The grid row index only covers the current page, so the row is found by the "#"
             // column, which holds the 1-based DRow; subtracting 1 gives its index in lstTable.
             lstTable.RemoveAt(Convert.ToInt32(dataGrid1[rn, 0].ToString()) - 1);
@@ -1089,7 +1117,7 @@ namespace LanveLin
             string totalQty = "0";
             foreach (DisplayTable c1 in lstTable)
             {
-                if (c1.statusSerial == "OK") totalQty = (Convert.ToInt32(totalQty) + Convert.ToInt32(c1.qtySerial)).ToString();
+                if (c1.statusSerial == "OK") totalQty = (Convert.ToDecimal(totalQty) + Convert.ToDecimal(c1.qtySerial)).ToString();
             }
             lblQtyAll.Text = totalQty;
             // Jumps to the last page; the step-back rule in SetTable covers a page that has become

@@ -1068,10 +1068,10 @@ namespace LanveLin
         /// </summary>
         private int CheckInboundScan(String partNo, String kanbanSerialNo, decimal qtyScan, String kanbanCode, String kanbanClass, String remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1112,6 +1112,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -1123,10 +1127,10 @@ namespace LanveLin
         /// </summary>
         private int CheckStatusScan(String kanbanCode, String kanbanClass, String partNo, String kanbanSerialNo, String remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1170,6 +1174,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -1180,10 +1188,10 @@ namespace LanveLin
         /// </summary>
         private String CheckTypeKanbanScan(String kanbanCode)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -1216,6 +1224,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return "3";
             }
         }
@@ -1297,9 +1309,8 @@ namespace LanveLin
 
                     try
                     {
-                        // Convert.ToDecimal throws on an empty or non-numeric quantity. The empty
-                        // catch at the end of this block then drops the scan, with no row added
-                        // and no message shown.
+                        // Convert.ToDecimal throws on an empty or non-numeric quantity. The catch
+                        // at the end of this block then shows "Key Qty Incorrect" and adds no row.
                         dbstatus = CheckInboundScan(partNo, kanbanSerialNo, Convert.ToDecimal(kanbanQty), kanbanCode, kanbanClass, remainderClass);
 
                         // Code 2 means sp_get_Inbound_part returned no rows for this part, serial
@@ -1666,7 +1677,7 @@ namespace LanveLin
                             sysRow = (Convert.ToInt32(sysRow) + 1).ToString();
                             showStatus = "OK";
 
-                            sumStoreQty = (Convert.ToInt32(sumStoreQty) + Convert.ToInt32(kanbanQty)).ToString();
+                            sumStoreQty = (Convert.ToDecimal(sumStoreQty) + Convert.ToDecimal(kanbanQty)).ToString();
                             lblQtyAll.Text = sumStoreQty;
                             lstTableStore.Add(new DisplayTable
                             {
@@ -1682,6 +1693,11 @@ namespace LanveLin
                             });
                             this.SetTableStore(3);
                         }
+                    }
+                    catch (FormatException)
+                    {
+                        WarningErr1 warningErr1 = new WarningErr1("Key Qty Incorrect");
+                        warningErr1.ShowDialog();
                     }
                     catch (Exception ex)
                     {
@@ -2170,7 +2186,7 @@ namespace LanveLin
                 // RowNumber is -1 when the grid has no current cell.
                 if (confirmRowEdit == -1)
                 {
-                    confirmRowEdit = lstTableStore.Count;
+                    confirmRowEdit = lstTableStoreShow.Count - 1;
                 }
                 // Column 0 holds DRow, the 1-based absolute row number, so minus one gives the
                 // index in the full list, not the index on the page.
@@ -2256,7 +2272,7 @@ namespace LanveLin
 
                 if (confirmRowEdit == -1)
                 {
-                    confirmRowEdit = lstTablePickup.Count;
+                    confirmRowEdit = lstTablePickupShow.Count - 1;
                 }
                 lstTablePickup.RemoveAt(Convert.ToInt32(dgPickupKanban[confirmRowEdit, 0] + "") - 1);
 
@@ -2388,12 +2404,28 @@ namespace LanveLin
                     }
                 }
 
-                // x walks the store list alongside the pick-up list, so pick-up row i is written
-                // with store row x. x advances only after a pair is fully written.
+                // A store kanban that needs a pick-up kanban cannot go out without it, so an
+                // unpaired store row stops the confirm before anything is written.
+                if (lstTablePickup.Count > 0 && lstTableStore.Count > lstTablePickup.Count)
+                {
+                    WarningErr1 warningErr1 = new WarningErr1("Empty Data ");
+                    warningErr1.ShowDialog();
+
+                    if (lstTablePickupShow.Count > 0)
+                    {
+                        dgPickupKanban.CurrentRowIndex = lstTablePickupShow.Count - 1;
+                    }
+                    dgPickupKanban.Focus();
+                    return;
+                }
+
+                // Pick-up row i is written with store row x. A fully written pair leaves both
+                // lists, so x stays on the first store row, and a confirm after a failed call
+                // writes only the pairs still listed.
                 int x = 0;
                 if (lstTablePickup.Count > 0)
                 {
-                    foreach (DisplayTable DTStore in lstTablePickup)
+                    foreach (DisplayTable DTStore in lstTablePickup.ToArray())
                     {
                         // Both rows of a pair must be OK. After the NG check above this always
                         // holds.
@@ -2449,15 +2481,19 @@ namespace LanveLin
                                 return;
                             }
 
-                            x++;
+                            lstTableStore.RemoveAt(x);
+                            lstTablePickup.Remove(DTStore);
+                            this.SetTableStore(3);
+                            this.SetTablePickup(3);
                         }
                     }
                 }
                 else
                 {
                     // With no pick-up kanbans, such as for FG, material or molding FG codes, each
-                    // OK store row gets only the outbound record and the status update.
-                    foreach (DisplayTable DTStore in lstTableStore)
+                    // OK store row gets only the outbound record and the status update; a
+                    // written row leaves the list.
+                    foreach (DisplayTable DTStore in lstTableStore.ToArray())
                     {
                         if (DTStore.statusSerial == "OK")
                         {
@@ -2490,6 +2526,9 @@ namespace LanveLin
                                 dgPickupKanban.Focus();
                                 return;
                             }
+
+                            lstTableStore.Remove(DTStore);
+                            this.SetTableStore(3);
                         }
                     }
                 }
@@ -2510,10 +2549,10 @@ namespace LanveLin
         /// </summary>
         private int UpdateStatusKanban(String kanbanCode, String kanbanClass, String partNo, String kanbanSerialNo, int status, String remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
                 tableList = new List<List<string>>();
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -2543,6 +2582,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -2555,9 +2598,9 @@ namespace LanveLin
                                         String storeQuantity, String storeStatus, String pickupKanban, String pickupPartNo, String pickupSerial,
                                         String pickupQuantity, String pickupStatus)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -2594,6 +2637,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }
@@ -2604,9 +2651,9 @@ namespace LanveLin
         /// </summary>
         private int InsertOutbound(String partNo, String serial, String quantity, String kanbanCode, String kanbanClass, String remainderClass)
         {
+            SqlConnection conn = new SqlConnection();
             try
             {
-                SqlConnection conn = new SqlConnection();
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter adpt = new SqlDataAdapter();
                 DataSet ds = new DataSet();
@@ -2638,6 +2685,10 @@ namespace LanveLin
             }
             catch (Exception e)
             {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 return 3;
             }
         }

@@ -55,11 +55,11 @@ namespace LanveLin
         private int CheckLeaderScan(string userLeader)
         {
             int num;
+            SqlConnection selectConnection = null;
             try
             {
                 SqlCommand command;
                 SqlDataAdapter adapter;
-                SqlConnection selectConnection;
                 DataTable table;
                 DataSet dataSet;
                 string cmdText;
@@ -79,6 +79,7 @@ namespace LanveLin
                 command.Parameters.Add(new SqlParameter("@userID", userLeader ?? string.Empty));
                 adapter.SelectCommand = command;
                 adapter.Fill(dataSet);
+                selectConnection.Close();
                 table = dataSet.Tables[0];
                 if (table.Rows.Count <= 0)
                 {
@@ -88,6 +89,7 @@ namespace LanveLin
             }
             catch (Exception)
             {
+                selectConnection.Close();
                 num = 3;
             }
             return num;

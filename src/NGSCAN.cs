@@ -240,8 +240,8 @@ namespace LanveLin
         {
             try
             {
-                // With no name chosen SelectedIndex is -1, the lookup throws, and the empty catch
-                // below swallows it, so the click does nothing.
+                // With no name chosen SelectedIndex is -1, the lookup throws, and the catch below
+                // shows the password error.
                 String pass = FrmLogin._Form_LoginInstance.mngList[comboBox1.SelectedIndex][1].Replace("\r", "");
 
                 okUser = FrmLogin._Form_LoginInstance.mngList[comboBox1.SelectedIndex][0].Replace("\r", "");
@@ -276,6 +276,9 @@ namespace LanveLin
             }
             catch (System.Exception)
             {
+                // No manager chosen, or a manager row without a password: the approval fails.
+                PassErr pErr = new PassErr();
+                pErr.Show();
             }
         }
         #endregion
@@ -343,7 +346,7 @@ namespace LanveLin
             //---------------------------------------------------------
             // SERVER　へﾄﾗﾝｻﾞｸｼｮﾝ
             //---------------------------------------------------------
-            System.Data.SqlClient.SqlConnection con;
+            System.Data.SqlClient.SqlConnection con = null;
             // Only con and cmd are used; da and ds are created but not used.
             System.Data.SqlClient.SqlCommand cmd;
             System.Data.SqlClient.SqlDataAdapter da;
@@ -387,11 +390,11 @@ namespace LanveLin
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@PDSNo", this.rPDS ?? ""));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@HTID", FrmLogin._Form_LoginInstance.DevNO ?? ""));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@userName", FrmLogin._Form_LoginInstance.userName ?? ""));
-                // Date as yyMMdd and time as HHmmss, from two separate reads of the clock, e.g.
-                // "240105" and "093012"; a call that crosses midnight can pair one day's date with
-                // the next day's time.
-                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@logDate", DateTime.Now.ToString("yyMMdd")));
-                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@logTime", DateTime.Now.ToString("HHmmss")));
+                // Date as yyMMdd and time as HHmmss, from one read of the clock, e.g. "240105" and
+                // "093012".
+                DateTime logNow = DateTime.Now;
+                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@logDate", logNow.ToString("yyMMdd")));
+                cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@logTime", logNow.ToString("HHmmss")));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CustomerKB", this.rCKAN ?? ""));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@CustomerQty", this.rCQTY ?? ""));
                 cmd.Parameters.Add(new System.Data.SqlClient.SqlParameter("@SKTKB", this.rSKAN ?? ""));
@@ -405,8 +408,8 @@ namespace LanveLin
 
                 cmd.ExecuteNonQuery();
 
-                // Reached only when the call worked; on an exception the connection is not closed
-                // here.
+                // Reached only when the call worked; on an exception the catch closes the
+                // connection.
                 con.Close();
                 con = null;
 
@@ -416,6 +419,10 @@ namespace LanveLin
             }
             catch (System.Exception)
             {
+                if (con != null)
+                {
+                    con.Close();
+                }
                 return 3;
             }
         }
@@ -484,7 +491,7 @@ namespace LanveLin
             int sqlCmdIdx2 = 0;
 
             //データベースファイルを開く
-            int dbIdx = Bt.FileLib.SQLite.btSQLiteOpen(new StringBuilder(dbFilePath));
+            int dbIdx = Bt.FileLib.SQLite.btSQLiteOpen(new StringBuilder(dbFileName));
             if (!(dbIdx > 0)) return btRet;
 
             // Buffer for 8192 UTF-16 chars plus a terminator; each value read is capped at 8192.
@@ -528,7 +535,8 @@ namespace LanveLin
                         //テーブルの全レコードを取得するＳＱＬ文
                         sSql = new StringBuilder("SELECT * FROM \"" + tableName.Replace("\"", "\"\"") + "\";");
 
-                        //コマンドＩｄＸ取得
+                        //コマンドＩｄＸ取得 (the command of the table before is deleted first)
+                        if (sqlCmdIdx2 > 0) Bt.FileLib.SQLite.btSQLiteCmdDelete(sqlCmdIdx2);
                         sqlCmdIdx2 = Bt.FileLib.SQLite.btSQLiteCmdCreate(dbIdx);
                         if (!(sqlCmdIdx2 > 0)) return btRet;
 
@@ -566,9 +574,8 @@ namespace LanveLin
                                         // comma.
                                         if (cellDatas.ToString() != "") cellDatas.Append(splitComma);
                                         Bt.FileLib.SQLite.btSQLiteCmdGetValue(sqlCmdIdx2, idx, pBuf, 8192);
-                                        // Each value is quoted but inner quotes are not doubled,
-                                        // so a value holding a quote breaks the column split.
-                                        cellDatas.Append("\"" + Marshal.PtrToStringUni(pBuf) + "\"");
+                                        // Each value is quoted, with inner quotes doubled.
+                                        cellDatas.Append("\"" + Marshal.PtrToStringUni(pBuf).Replace("\"", "\"\"") + "\"");
                                     }
                                     sw.WriteLine(cellDatas);
                                 }

@@ -37,8 +37,8 @@ namespace LanveLin
         }
 
         /// <summary>
-        /// Raised without a null check, so a handler must be attached before any scan arrives or
-        /// the call throws and the read is lost in the catch.
+        /// Raised for each read; a read that arrives with no handler attached, or whose handler
+        /// throws, is dropped and the next reads and the restart still run.
         /// </summary>
         public event ScanEventHandler OnScan;
 
@@ -236,7 +236,7 @@ namespace LanveLin
                             DeleteObject(img.bitmap);
 
                             // Hands the decoded read to subscribers.
-                            OnScan(tf);
+                            RaiseOnScan(tf);
                         }
                         else
                         {
@@ -262,7 +262,7 @@ namespace LanveLin
                                 logger.Log(tf_output);
                             }
                             // Hands the decoded read to subscribers.
-                            OnScan(tf);
+                            RaiseOnScan(tf);
                         }
 
                     }
@@ -284,6 +284,17 @@ namespace LanveLin
             }
             catch (MissingMethodException)
             {
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void RaiseOnScan(string result)
+        {
+            try
+            {
+                OnScan(result);
             }
             catch (Exception)
             {

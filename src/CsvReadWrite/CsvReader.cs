@@ -59,11 +59,10 @@ namespace CsvReadWrite
         /// <param name="data">StringBuilder 型</param>
         public CsvReader(StringBuilder data)
         {
-            // Encoded as UTF-16 LE with a BOM, which the StreamReader picks up to read the text
-            // back in the right encoding.
+            // Encoded as UTF-16 LE without a BOM, so the StreamReader is told that encoding.
             byte[] byteArray = Encoding.Unicode.GetBytes(data.ToString());
             MemoryStream mStream = new MemoryStream(byteArray);
-            this.stream = new StreamReader(mStream);
+            this.stream = new StreamReader(mStream, Encoding.Unicode);
         }
         #endregion
 
@@ -133,8 +132,9 @@ namespace CsvReadWrite
                         }
                         else
                         {
-                            // A quote at the end of the line closes the quoted cell.
-                            if (!(i + 1 < line.Length))
+                            // A quote at the end of the line, or before the "\r" of a CRLF line,
+                            // closes the quoted cell.
+                            if (!(i + 1 < line.Length) || line.Substring(i + 1) == "\r")
                             {
                                 this.isQuotedField = false;
 
@@ -143,8 +143,8 @@ namespace CsvReadWrite
                         }
 
                         // An unquoted quote that is not at the start of a cell and is the last
-                        // char of the line reads past the end here and throws.
-                        var next = line[i + 1];
+                        // char of the line has no next char and is dropped.
+                        var next = i + 1 < line.Length ? line[i + 1] : '\0';
                         if (next == '"')
                         {
                             // A doubled quote gives one literal quote, both inside and outside

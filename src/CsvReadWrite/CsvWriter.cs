@@ -128,14 +128,13 @@ namespace CsvReadWrite
         /// <param name="row">ファイルに書き込む行を入力します</param>
         public void WriteRow<T>(List<T> row)
         {
-            // A cell is quoted only if it holds NewLine, a comma or a quote, with inner quotes
-            // doubled; e.g. a"b becomes "a""b".
+            // A cell is quoted only if it holds NewLine, a line feed, a comma or a quote, with
+            // inner quotes doubled; e.g. a"b becomes "a""b". A null cell is written empty.
             StringBuilder builder = new StringBuilder();
             foreach (var cell in row)
             {
-                // A null cell throws here.
-                var txt = cell.ToString();
-                if (txt.Contains(NewLine) || txt.Contains(",") || txt.Contains("\""))
+                var txt = cell == null ? string.Empty : cell.ToString();
+                if (txt.Contains(NewLine) || txt.Contains("\n") || txt.Contains(",") || txt.Contains("\""))
                 {
                     txt = txt.Replace("\"", "\"\"");
                     builder.Append("\"");
@@ -148,9 +147,11 @@ namespace CsvReadWrite
                 }
                 builder.Append(",");
             }
-            // Drops the trailing comma. With an empty row the builder is empty and Remove(-1, 1)
-            // throws.
-            builder.Remove(builder.Length - 1, 1);
+            // Drops the trailing comma; an empty row is written as an empty line.
+            if (builder.Length > 0)
+            {
+                builder.Remove(builder.Length - 1, 1);
+            }
             this.stream.WriteLine(builder.ToString());
         }
 

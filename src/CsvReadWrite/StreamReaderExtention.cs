@@ -26,6 +26,7 @@ namespace CsvReadWrite
             char[] tmp = new char[1];
             StringBuilder tmpStr = new StringBuilder();
             bool isMatchedLast = false;
+            bool isEnd = sr.EndOfStream;
 
             do
             {
@@ -49,9 +50,8 @@ namespace CsvReadWrite
                 
             } while (!(sr.EndOfStream || isMatchedLast));
 
-            // Length 1 or less returns null, so a line of a single char, or a bare delimiter at
-            // length 1, is read as end of input.
-            if (Builder.Length > 1)
+            // Null only at the end of the stream; a blank line comes back as an empty string.
+            if (!isEnd)
             {
                 if (isMatchedLast)
                 {
