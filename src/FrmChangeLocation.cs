@@ -426,7 +426,7 @@ namespace LanveLin
         /// <summary>
         /// Moves every listed item to the scanned location, one stored-procedure call per row, then
         /// returns to the menu. A failed row stops the confirm with "Error Database Connection"
-        /// and the screen stays open.
+        /// and the screen stays open with the items not yet moved.
         /// </summary>
         private void btnConfirm_Click(object sender, EventArgs e)
         {
@@ -438,15 +438,20 @@ namespace LanveLin
             }
             else
             {
-                foreach (DisplayTable obj in lstTable)
+                foreach (DisplayTable obj in lstTable.ToArray())
                 {
                     if (UpdateStockTracking(obj.Partno, txtNewLocation.Text, obj.serialNo, obj.qtySerial) == 3)
                     {
+                        // Items already moved have left the list, so a confirm again moves only
+                        // the rest.
+                        dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
+                        InitialDataGrid();
                         WarningErr1 err = new WarningErr1("Error Database Connection ");
                         err.ShowDialog();
                         dataGrid1.Focus();
                         return;
                     }
+                    lstTable.Remove(obj);
                 }
                 WarningErr2 w = new WarningErr2("Data registration", "completed", "Green");
                 w.ShowDialog();

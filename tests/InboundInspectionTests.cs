@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +68,21 @@ namespace LanveLin.Tests
         }
 
         [Fact]
+        public void DatesReachTheServerWhateverTheCulture()
+        {
+            Ui.Sql("INSERT INTO t_inspection_schedule (plan_date, s_name, parts_no, qty) VALUES ('2001-01-13', 'SUP', @p0, 10)", part);
+            FrmInboundInspection list = OpenList();
+            Ui.Press(() =>
+            {
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                ((DateTimePicker)Ui.Field(list, "dtpDateFrom")).Value = new DateTime(2001, 1, 13);
+                Thread.CurrentThread.CurrentCulture = culture;
+            });
+            Assert.Contains(part, Ui.Run(() => ((ComboBox)Ui.Field(list, "cmbPartNo")).Items.Cast<string>().ToList()));
+        }
+
+        [Fact]
         public void TwoSchedulesOfThePartWarn()
         {
             Schedule(10);
@@ -116,6 +135,7 @@ namespace LanveLin.Tests
             Assert.Equal("S2", Ui.Value("SELECT string_agg(serial_no, ',') FROM t_inspection_detail WHERE prod_schd_id = @p0", id));
             Assert.Equal("3", Ui.Text(detail, "lblQty"));
             Ui.Key(detail, "dataGrid1", Keys.F3);
+            Ui.KeyNow(detail, "dataGrid1", Keys.F2);
             Assert.Equal(0, Rows(id, "OK"));
             Assert.Equal("Not Started", Ui.Value("SELECT status FROM t_inspection_schedule WHERE prod_schd_id = @p0", id));
         }

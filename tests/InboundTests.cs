@@ -46,6 +46,10 @@ namespace LanveLin.Tests
             Label("S2");
             Ui.Qty("4");
             Assert.Equal("9", Ui.Text(screen, "lblQtyAll"));
+            Ui.Refuse("t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
+            Ui.Key(screen, "dataGrid1", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_inbound");
             Ui.Key(screen, "dataGrid1", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.NotNull(Ui.Wait<FrmInboundMenu>());
@@ -70,7 +74,7 @@ namespace LanveLin.Tests
             Ui.Key(screen, "dataGrid1", Keys.F3);
 
             Label("S1");
-            Ui.Qty();
+            Ui.Qty("2.5");
             Label("S1");
             Ui.Qty();
             Assert.Equal("Duplicate scans of the same serial", Ui.Leader());
@@ -89,9 +93,9 @@ namespace LanveLin.Tests
             for (int row = 4; row >= 1; row--)
             {
                 Select(screen, row);
-                Ui.Key(screen, "dataGrid1", Keys.F2);
+                Ui.KeyNow(screen, "dataGrid1", Keys.F2);
             }
-            Assert.Equal("5", Ui.Text(screen, "lblQtyAll"));
+            Assert.Equal("2.5", Ui.Text(screen, "lblQtyAll"));
             Ui.Key(screen, "dataGrid1", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal("S1", Ui.Value("SELECT string_agg(serial_no, ',') FROM t_inbound WHERE part_no = @p0", part));
@@ -109,6 +113,10 @@ namespace LanveLin.Tests
             Label("S2");
             Ui.Qty();
             Assert.Equal("9", Ui.Text(screen, "lblQtyAll"));
+            Ui.Refuse("t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
+            Ui.Key(screen, "dataGrid1", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_inbound");
             Ui.Key(screen, "dataGrid1", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_inbound WHERE part_no = @p0 AND kind = 'RE'", part));
@@ -147,6 +155,10 @@ namespace LanveLin.Tests
             Label("S1");
             Label("S2", "3");
             Assert.Equal("8", Ui.Text(screen, "lblQtyAll"));
+            Ui.Refuse("t_production_inbound", "NEW.parts_no = '" + part + "' AND NEW.serial_no = 'S2'");
+            Ui.Key(screen, "dataGrid1", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_production_inbound");
             Ui.Key(screen, "dataGrid1", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal(8m, Ui.Value("SELECT sum(qty) FROM t_production_inbound WHERE parts_no = @p0 AND fg_parts = @p1 AND line = 'LINE1' AND fg_parts_kanban = @p1 AND status = 1", part, fg));

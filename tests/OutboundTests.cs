@@ -54,17 +54,42 @@ namespace LanveLin.Tests
         }
 
         [Fact]
+        public void StoreOutboundWritesEachPairOnceAndNoStoreKanbanWithoutItsPickUp()
+        {
+            Ui.Sql("INSERT INTO m_kanban (kanban_code, kanban_class, remainder_class, part_no, serial_no, qty, status) VALUES ('2', '1', '0', @p0, 'S2', 4, 1), ('7', '1', '0', @p0, 'PK3', 4, 0)", part);
+            FrmStoreOutbound screen = Open<FrmStoreOutbound>("btnStoreOutbound");
+            Label("2", "S1");
+            Label("7", "PK1");
+            Label("2", "S2");
+            Ui.Key(screen, "dgStoreKanban", Keys.F4);
+            Assert.Equal("Empty Data", Ui.Warning());
+            Assert.Equal(0L, Ui.Value("SELECT count(*) FROM t_store_outbound WHERE store_parts_no = @p0", part));
+
+            Label("7", "PK3");
+            Ui.Refuse("t_store_outbound", "NEW.store_parts_no = '" + part + "' AND NEW.store_serial_no = 'S2'");
+            Ui.Key(screen, "dgStoreKanban", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_store_outbound");
+            Ui.Key(screen, "dgStoreKanban", Keys.F4);
+            Assert.Equal("Data registration completed", Ui.Warning());
+            Assert.Equal("PK1 S1,PK3 S2", Ui.Value("SELECT string_agg(pickup_serial_no || ' ' || store_serial_no, ',' ORDER BY id) FROM t_store_outbound WHERE store_parts_no = @p0", part));
+            Assert.Equal(6m, Stock("S1"));
+            Assert.Equal(2m, Stock("S2"));
+        }
+
+        [Fact]
         public void StoreOutboundOfFgKanbansNeedsNoPickUp()
         {
             FrmStoreOutbound screen = Open<FrmStoreOutbound>("btnStoreOutbound");
             Label("8", "S1");
-            Label("8", "S2", "3");
+            Label("8", "S2", "2.5");
             Assert.Equal("FG", Ui.Text(screen, "lblTypeStore"));
+            Assert.Equal("6.5", Ui.Text(screen, "lblQtyAll"));
             Ui.Key(screen, "dgStoreKanban", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal(0L, Ui.Value("SELECT count(*) FROM t_store_outbound WHERE store_parts_no = @p0", part));
             Assert.Equal(6m, Stock("S1"));
-            Assert.Equal(3m, Stock("S2"));
+            Assert.Equal(3.5m, Stock("S2"));
             Assert.Equal(0, Status("8", "S2"));
         }
 
@@ -72,6 +97,9 @@ namespace LanveLin.Tests
         public void StoreOutboundRefusesOverStockAndWrongStatuses()
         {
             FrmStoreOutbound screen = Open<FrmStoreOutbound>("btnStoreOutbound");
+            Ui.Scan("8|1|2|" + part + "|4|S1");
+            Ui.Qty();
+            Assert.Equal("Key Qty Incorrect", Ui.Warning());
             Label("8", "S2", "7");
             Assert.Equal("Over Stock", Ui.Leader());
             Assert.Equal("", Ui.Text(screen, "lblQtyAll"));
@@ -100,6 +128,10 @@ namespace LanveLin.Tests
             Ui.Qty("5");
             Label("1", "S2");
             Assert.Equal("11", Ui.Text(screen, "lblQtyAll"));
+            Ui.Refuse("t_outbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
+            Ui.Key(screen, "dgStoreKanban", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_outbound");
             Ui.Key(screen, "dgStoreKanban", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_outbound WHERE part_no = @p0 AND kind = 'RE'", part));
@@ -135,6 +167,10 @@ namespace LanveLin.Tests
             Ui.Scan("8|1|0|" + part + "|4|S1");
             Ui.Scan("8|1|0|" + part + "|3|S2");
             Assert.Equal("7", Ui.Text(screen, "lblQtyAll"));
+            Ui.Refuse("t_production_outbound", "NEW.fg_parts = '" + part + "' AND NEW.serial_no = 'S2'");
+            Ui.Key(screen, "dataGrid1", Keys.F4);
+            Assert.Equal("Error Database Connection", Ui.Warning());
+            Ui.Allow("t_production_outbound");
             Ui.Key(screen, "dataGrid1", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());
             Assert.Equal(7m, Ui.Value("SELECT sum(qty) FROM t_production_outbound WHERE fg_parts = @p0 AND line = 'LINE-7|A' AND parts_no = ''", part));

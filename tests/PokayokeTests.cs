@@ -45,6 +45,9 @@ namespace LanveLin.Tests
             Ui.Scan("6|1|0|" + part + "|4|N1");
             Assert.Equal("Different Templary of Kanban", Ui.Leader());
             Ui.Key(screen, "dgNormalKanban", Keys.F3);
+            Ui.Scan("5|2|0|" + part + "|4|T2");
+            Assert.Equal("Kanban status doesn't match", Ui.Leader());
+            Ui.Key(screen, "dgNormalKanban", Keys.F3);
             Ui.Scan("5|2|0|" + part + "|4|T1");
             Ui.Scan("6|1|0|" + part + "|4|N2");
             Assert.Equal("Kanban status doesn't match", Ui.Leader());
@@ -70,6 +73,8 @@ namespace LanveLin.Tests
             Ui.Scan("5|2|0|" + part + "|4|T1");
             Ui.Scan("6|1|0|" + part + "|4|N1");
             Ui.Scan("5|2|0|" + part + "|4|T3");
+            Ui.Key(screen, "dgNormalKanban", Keys.F4);
+            Assert.Equal("Empty Data", Ui.Warning());
             Ui.Key(screen, "dgTemplaryKanban", Keys.F2);
             Ui.Key(screen, "dgNormalKanban", Keys.F4);
             Assert.Equal("Data registration completed", Ui.Warning());

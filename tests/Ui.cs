@@ -138,6 +138,12 @@ namespace LanveLin.Tests
             });
         }
 
+        /// <summary>A key whose handling opens no dialog; an exception that the screen does not catch fails the test.</summary>
+        public static void KeyNow(Form form, string control, Keys key)
+        {
+            Run(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field(form, control), new object[] { new KeyEventArgs(key) }));
+        }
+
         /// <summary>The text of the open warning dialog, which is then closed with its OK button.</summary>
         public static string Warning()
         {
@@ -230,6 +236,19 @@ namespace LanveLin.Tests
                 conn.Open();
                 return run(command);
             }
+        }
+
+        /// <summary>Makes the database refuse writes of the table's rows that meet the condition, as a failing server would.</summary>
+        public static void Refuse(string table, string condition)
+        {
+            Sql("CREATE OR REPLACE FUNCTION test_refuse() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN RAISE EXCEPTION 'refused'; END $$");
+            Sql("DROP TRIGGER IF EXISTS test_refuse ON " + table);
+            Sql("CREATE TRIGGER test_refuse BEFORE INSERT OR UPDATE ON " + table + " FOR EACH ROW WHEN (" + condition + ") EXECUTE FUNCTION test_refuse()");
+        }
+
+        public static void Allow(string table)
+        {
+            Sql("DROP TRIGGER test_refuse ON " + table);
         }
 
         /// <summary>A name no other test run uses, for the rows a test makes.</summary>
