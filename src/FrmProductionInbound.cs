@@ -710,7 +710,7 @@ namespace LanveLin
                                 {
                                     // Quantities are summed as decimal, so fractional values such
                                     // as "2.5" are accepted. A value that does not parse throws,
-                                    // and the empty catch below drops the scan.
+                                    // and the catch below shows "Kanban Format Incorrect".
                                     str8 = (Convert.ToDecimal(str8) + Convert.ToDecimal(table.qtySerial)).ToString();
                                 }
                             }

@@ -46,12 +46,7 @@ namespace LanveLin.Tests
             Label("S2");
             Ui.Qty("4");
             Assert.Equal("9", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_inbound");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dataGrid1", "t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.NotNull(Ui.Wait<FrmInboundMenu>());
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_inbound WHERE part_no = @p0 AND kind = 'STORE' AND location_id = @p1", part, location));
             Assert.Equal(9m, Ui.Value("SELECT sum(qty) FROM t_stock WHERE part_no = @p0 AND location_id = @p1", part, location));
@@ -113,12 +108,7 @@ namespace LanveLin.Tests
             Label("S2");
             Ui.Qty();
             Assert.Equal("9", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_inbound");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dataGrid1", "t_inbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_inbound WHERE part_no = @p0 AND kind = 'RE'", part));
             Assert.Equal(9m, Ui.Value("SELECT sum(qty) FROM t_stock WHERE part_no = @p0 AND location_id = @p1", part, location));
             Assert.Equal(1, Status("S2"));
@@ -155,12 +145,7 @@ namespace LanveLin.Tests
             Label("S1");
             Label("S2", "3");
             Assert.Equal("8", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_production_inbound", "NEW.parts_no = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_production_inbound");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dataGrid1", "t_production_inbound", "NEW.parts_no = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.Equal(8m, Ui.Value("SELECT sum(qty) FROM t_production_inbound WHERE parts_no = @p0 AND fg_parts = @p1 AND line = 'LINE1' AND fg_parts_kanban = @p1 AND status = 1", part, fg));
         }
 

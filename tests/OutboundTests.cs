@@ -66,12 +66,7 @@ namespace LanveLin.Tests
             Assert.Equal(0L, Ui.Value("SELECT count(*) FROM t_store_outbound WHERE store_parts_no = @p0", part));
 
             Label("7", "PK3");
-            Ui.Refuse("t_store_outbound", "NEW.store_parts_no = '" + part + "' AND NEW.store_serial_no = 'S2'");
-            Ui.Key(screen, "dgStoreKanban", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_store_outbound");
-            Ui.Key(screen, "dgStoreKanban", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dgStoreKanban", "t_store_outbound", "NEW.store_parts_no = '" + part + "' AND NEW.store_serial_no = 'S2'");
             Assert.Equal("PK1 S1,PK3 S2", Ui.Value("SELECT string_agg(pickup_serial_no || ' ' || store_serial_no, ',' ORDER BY id) FROM t_store_outbound WHERE store_parts_no = @p0", part));
             Assert.Equal(6m, Stock("S1"));
             Assert.Equal(2m, Stock("S2"));
@@ -128,12 +123,7 @@ namespace LanveLin.Tests
             Ui.Qty("5");
             Label("1", "S2");
             Assert.Equal("11", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_outbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dgStoreKanban", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_outbound");
-            Ui.Key(screen, "dgStoreKanban", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dgStoreKanban", "t_outbound", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_outbound WHERE part_no = @p0 AND kind = 'RE'", part));
             Assert.Equal(5m, Stock("S1"));
             Assert.Equal(0m, Stock("S2"));
@@ -167,12 +157,7 @@ namespace LanveLin.Tests
             Ui.Scan("8|1|0|" + part + "|4|S1");
             Ui.Scan("8|1|0|" + part + "|3|S2");
             Assert.Equal("7", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_production_outbound", "NEW.fg_parts = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Ui.Allow("t_production_outbound");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dataGrid1", "t_production_outbound", "NEW.fg_parts = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.Equal(7m, Ui.Value("SELECT sum(qty) FROM t_production_outbound WHERE fg_parts = @p0 AND line = 'LINE-7|A' AND parts_no = ''", part));
             Assert.Equal(0, Status("8", "S2"));
             Assert.Equal(0, Ui.Value("SELECT status FROM t_production_inbound WHERE fg_parts_kanban = @p0", part));

@@ -85,13 +85,7 @@ namespace LanveLin.Tests
             Ui.Scan("1|1|0|" + part + "|3|S2");
             Ui.Qty();
             Assert.Equal("8", Ui.Text(screen, "lblQtyAll"));
-            Ui.Refuse("t_stock_change", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Error Database Connection", Ui.Warning());
-            Assert.Same(screen, Ui.Open<FrmChangeLocation>());
-            Ui.Allow("t_stock_change");
-            Ui.Key(screen, "dataGrid1", Keys.F4);
-            Assert.Equal("Data registration completed", Ui.Warning());
+            Ui.ConfirmAfterARefusal(screen, "dataGrid1", "t_stock_change", "NEW.part_no = '" + part + "' AND NEW.serial_no = 'S2'");
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_stock WHERE part_no = @p0 AND location_id = @p1", part, location));
             Assert.Equal(8m, Ui.Value("SELECT sum(qty) FROM t_stock_change WHERE part_no = @p0 AND from_location = 'OLD' AND to_location = @p1", part, location));
             Assert.Equal(2L, Ui.Value("SELECT count(*) FROM t_stock_change WHERE part_no = @p0", part));

@@ -238,17 +238,20 @@ namespace LanveLin.Tests
             }
         }
 
-        /// <summary>Makes the database refuse writes of the table's rows that meet the condition, as a failing server would.</summary>
-        public static void Refuse(string table, string condition)
+        /// <summary>
+        /// Confirm (F4 on the control) while the database refuses writes of the table's rows that meet the
+        /// condition, as a failing server would, then Confirm again once it takes them.
+        /// </summary>
+        public static void ConfirmAfterARefusal(Form screen, string control, string table, string condition)
         {
             Sql("CREATE OR REPLACE FUNCTION test_refuse() RETURNS trigger LANGUAGE plpgsql AS $$ BEGIN RAISE EXCEPTION 'refused'; END $$");
             Sql("DROP TRIGGER IF EXISTS test_refuse ON " + table);
             Sql("CREATE TRIGGER test_refuse BEFORE INSERT OR UPDATE ON " + table + " FOR EACH ROW WHEN (" + condition + ") EXECUTE FUNCTION test_refuse()");
-        }
-
-        public static void Allow(string table)
-        {
+            Key(screen, control, Keys.F4);
+            Assert.Equal("Error Database Connection", Warning());
             Sql("DROP TRIGGER test_refuse ON " + table);
+            Key(screen, control, Keys.F4);
+            Assert.Equal("Data registration completed", Warning());
         }
 
         /// <summary>A name no other test run uses, for the rows a test makes.</summary>
