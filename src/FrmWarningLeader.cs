@@ -89,7 +89,10 @@ namespace LanveLin
             }
             catch (Exception)
             {
-                selectConnection.Close();
+                if (selectConnection != null)
+                {
+                    selectConnection.Close();
+                }
                 num = 3;
             }
             return num;
