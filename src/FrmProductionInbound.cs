@@ -175,20 +175,19 @@ namespace LanveLin
             // list's type. This must stay in step with the BindingList<DisplayTable> assigned in
             // SetTable.
             style.MappingName = new BindingList<DisplayTable>().GetType().Name;
-            DataGridTextBoxColumn colum = new DataGridTextBoxColumn();
-            // Column widths are in pixels. 0x1d = 29, 0x43 = 67, 0x2c = 44 and 0x25 = 37, sized
-            // for the 451-pixel-wide grid.
-            colum.Width = 0x1d;
-            colum.MappingName = "DRow";
-            colum.HeaderText = "#";
-            style.GridColumnStyles.Add(colum);
+            DataGridTextBoxColumn column1 = new DataGridTextBoxColumn();
+            // Column widths are in pixels, sized for the 451-pixel-wide grid.
+            column1.Width = 29;
+            column1.MappingName = "DRow";
+            column1.HeaderText = "#";
+            style.GridColumnStyles.Add(column1);
             DataGridTextBoxColumn column2 = new DataGridTextBoxColumn();
-            column2.Width = 0x43;
+            column2.Width = 67;
             column2.MappingName = "Partno";
             column2.HeaderText = "Part no";
             style.GridColumnStyles.Add(column2);
             DataGridTextBoxColumn column3 = new DataGridTextBoxColumn();
-            column3.Width = 0x2c;
+            column3.Width = 44;
             column3.MappingName = "serialNo";
             column3.HeaderText = "Serial";
             style.GridColumnStyles.Add(column3);
@@ -198,7 +197,7 @@ namespace LanveLin
             column4.HeaderText = "Qty";
             style.GridColumnStyles.Add(column4);
             DataGridTextBoxColumn column5 = new DataGridTextBoxColumn();
-            column5.Width = 0x25;
+            column5.Width = 37;
             column5.MappingName = "statusSerial";
             column5.HeaderText = "Status";
             style.GridColumnStyles.Add(column5);
@@ -255,35 +254,35 @@ namespace LanveLin
             {
                 // The page count here comes from integer division, so Math.Ceiling has nothing to
                 // round; the remainder test below adds the partial page. With 23 rows: 23 / 10 =
-                // 2, 23 % 10 = 3 so num = 3, RowStart = 20, RowEnd = 29. With 20 rows: num = 2,
-                // RowStart = 10, RowEnd = 19.
-                int num = Convert.ToInt32(Math.Ceiling((double)(this.lstTable.Count / 10)));
+                // 2, 23 % 10 = 3 so pageCount = 3, RowStart = 20, RowEnd = 29. With 20 rows:
+                // pageCount = 2, RowStart = 10, RowEnd = 19.
+                int pageCount = Convert.ToInt32(Math.Ceiling((double)(this.lstTable.Count / 10)));
                 if ((this.lstTable.Count % 10) > 0)
                 {
-                    num++;
+                    pageCount++;
                 }
-                this.RowStart = (num * 10) - 10;
+                this.RowStart = (pageCount * 10) - 10;
                 this.RowEnd = this.RowStart + 9;
             }
-            int num2 = 0;
+            int rowNumber = 0;
             foreach (DisplayTable table in this.lstTable)
             {
-                num2++;
-                if ((num2 >= (this.RowStart + 1)) && (num2 <= (this.RowEnd + 1)))
+                rowNumber++;
+                if ((rowNumber >= (this.RowStart + 1)) && (rowNumber <= (this.RowEnd + 1)))
                 {
                     // DRow on the shown copy is rebuilt from the position in lstTable, so the "#"
                     // column always matches list order whatever DRow the stored row holds.
-                    this.lstTableShow.Add(new DisplayTable { Partno = table.Partno, DRow = num2.ToString(), serialNo = table.serialNo, qtySerial = table.qtySerial, statusSerial = table.statusSerial });
+                    this.lstTableShow.Add(new DisplayTable { Partno = table.Partno, DRow = rowNumber.ToString(), serialNo = table.serialNo, qtySerial = table.qtySerial, statusSerial = table.statusSerial });
                     // Maps the 1-based overall row number to one of the ten status labels on the
                     // page. Rows 1, 11 and 21 land on label 1. Rows 10, 20 and 30 give 0 here and
                     // are moved to label 10.
-                    int num3 = num2 % 10;
+                    int slot = rowNumber % 10;
                     string statusSerial = table.statusSerial;
-                    if (num3 == 0)
+                    if (slot == 0)
                     {
-                        num3 = 10;
+                        slot = 10;
                     }
-                    switch (num3)
+                    switch (slot)
                     {
                         case 1:
                             this.lblStaus1.Text = statusSerial;
@@ -500,8 +499,7 @@ namespace LanveLin
             }
             // The grid binds to a fresh BindingList each time, so edits to lstTable only show
             // after another SetTable call.
-            BindingList<DisplayTable> o = new BindingList<DisplayTable>(this.lstTableShow);
-            this.dataGrid1.DataSource = o;
+            this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow);
             // The style is applied after DataSource is set, and it maps by the bound list's type
             // name.
             this.InitialDataGrid();
@@ -555,52 +553,52 @@ namespace LanveLin
             else
             {
                 strArray = result.Split(new char[] {'|'});
-                string str = "";
-                string str2 = "";
-                string str3 = "";
-                string str4 = "";
-                string str5 = "0";
-                string str6 = "";
-                int num = 0;
-                string str7 = "";
-                bool flag = false;
-                string str8 = "0";
+                string kanbanCode = "";
+                string kanbanClass = "";
+                string remainderClass = "";
+                string partNo = "";
+                string qty = "0";
+                string kanbanSerialNo = "";
+                int resultCheckBOM = 0;
+                string statusScan = "";
+                bool isDuplicate = false;
+                string qtyOK = "0";
                 string fgParts = this.txtFGParts.Text;
                 // A kanban card has six '|' fields: kanban code, kanban class, remainder class,
                 // part no, quantity and serial. Other counts are rejected without adding a row.
                 if (strArray.Length == 6)
                 {
-                    str = strArray[0];
-                    str2 = strArray[1];
-                    str3 = strArray[2];
-                    str4 = strArray[3];
-                    str5 = strArray[4];
-                    str6 = strArray[5];
+                    kanbanCode = strArray[0];
+                    kanbanClass = strArray[1];
+                    remainderClass = strArray[2];
+                    partNo = strArray[3];
+                    qty = strArray[4];
+                    kanbanSerialNo = strArray[5];
                     try
                     {
                         // Only kanban code "1" is checked against the bill of materials for the
                         // scanned FG part. Other codes skip straight to the status checks.
-                        if (str == "1")
+                        if (kanbanCode == "1")
                         {
-                            num = this.CheckBOMScan(fgParts, str4);
-                            if (num == 2)
+                            resultCheckBOM = this.CheckBOMScan(fgParts, partNo);
+                            if (resultCheckBOM == 2)
                             {
                                 // A BOM mismatch is recorded as an NG row, so Confirm is blocked
                                 // until it is deleted. On an empty list this card also sets the
                                 // reference values that later cards are checked against.
                                 if (this.lstTable.Count == 0)
                                 {
-                                    this.sysKanbanCode = str;
-                                    this.sysKanbanPart = str4;
-                                    this.sysKanbanSerial = str6;
+                                    this.sysKanbanCode = kanbanCode;
+                                    this.sysKanbanPart = partNo;
+                                    this.sysKanbanSerial = kanbanSerialNo;
                                     this.sysRow = "1";
                                 }
                                 else
                                 {
                                     this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
                                 }
-                                str7 = "NG";
-                                this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                statusScan = "NG";
+                                this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                 this.SetTable(3);
                                 // The scanner handler is detached and the scanner disabled while
                                 // the leader warning is modal, so reads made during the dialog are
@@ -620,7 +618,7 @@ namespace LanveLin
                                 this.btScanLib.Enable();
                                 return;
                             }
-                            else if (num == 3)
+                            else if (resultCheckBOM == 3)
                             {
                                 new WarningErr1("Error Database Connection ").ShowDialog();
                                 this.dataGrid1.Focus();
@@ -631,20 +629,20 @@ namespace LanveLin
                         // Every later card must match them.
                         if (this.lstTable.Count == 0)
                         {
-                            str7 = "OK";
-                            this.sysKanbanCode = str;
-                            this.sysKanbanPart = str4;
-                            this.sysKanbanSerial = str6;
+                            statusScan = "OK";
+                            this.sysKanbanCode = kanbanCode;
+                            this.sysKanbanPart = partNo;
+                            this.sysKanbanSerial = kanbanSerialNo;
                             this.sysRow = "1";
                             // Status codes from CheckStatusScan: 1 means the status column is "1",
                             // 2 means no kanban master row, 3 means a database error, and 4 means
                             // the card is acceptable. 1 and 2 still add the row, as NG.
-                            int num2 = this.CheckStatusScan(str, str2, str4, str6, str3);
-                            if ((num2 == 1) || (num2 == 2))
+                            int resultCheckStatus = this.CheckStatusScan(kanbanCode, kanbanClass, partNo, kanbanSerialNo, remainderClass);
+                            if ((resultCheckStatus == 1) || (resultCheckStatus == 2))
                             {
-                                str7 = "NG";
+                                statusScan = "NG";
                             }
-                            else if (num2 == 3)
+                            else if (resultCheckStatus == 3)
                             {
                                 new WarningErr1("Error Database Connection ").ShowDialog();
                                 if (this.lstTableShow.Count > 0)
@@ -656,9 +654,9 @@ namespace LanveLin
                             }
                             // The row is added before the warnings below, so a rejected first card
                             // is kept on screen as NG and still sets the reference code and part.
-                            this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                            this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                             this.SetTable(3);
-                            if (num2 == 1)
+                            if (resultCheckStatus == 1)
                             {
                                 this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                 this.btScanLib.Disable();
@@ -674,7 +672,7 @@ namespace LanveLin
                                 this.dataGrid1.Focus();
                                 return;
                             }
-                            if (num2 == 2)
+                            if (resultCheckStatus == 2)
                             {
                                 this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                 this.btScanLib.Disable();
@@ -692,39 +690,39 @@ namespace LanveLin
                             }
                             // The total quantity label is only set here when the first card is OK.
                             // An NG first card leaves it unchanged.
-                            this.lblQtyAll.Text = str5;
+                            this.lblQtyAll.Text = qty;
                         }
                         else
                         {
                             // Re-sums the quantity of the OK rows already listed, and in the same
                             // pass looks for a repeat of this serial. NG rows are not counted in
                             // the total but are matched as duplicates.
-                            str8 = "0";
+                            qtyOK = "0";
                             foreach (DisplayTable table in this.lstTable)
                             {
-                                if (table.serialNo == str6)
+                                if (table.serialNo == kanbanSerialNo)
                                 {
-                                    flag = true;
+                                    isDuplicate = true;
                                 }
                                 if (table.statusSerial == "OK")
                                 {
                                     // Quantities are summed as decimal, so fractional values such
                                     // as "2.5" are accepted. A value that does not parse throws,
                                     // and the catch below shows "Kanban Format Incorrect".
-                                    str8 = (Convert.ToDecimal(str8) + Convert.ToDecimal(table.qtySerial)).ToString();
+                                    qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(table.qtySerial)).ToString();
                                 }
                             }
                             // Check order matters here. Duplicate serial is tested first, then a
                             // different part no, then a different kanban code, and the database
                             // status is tested last. Only the first failing reason is reported,
                             // and the database is not queried for a card that already failed.
-                            if (flag)
+                            if (isDuplicate)
                             {
                                 // sysRow is the last DRow handed out. It is a string and is bumped
                                 // through Convert.ToInt32 on every added row.
                                 this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                str7 = "NG";
-                                this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                statusScan = "NG";
+                                this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                 this.SetTable(3);
                                 this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                 this.btScanLib.Disable();
@@ -739,11 +737,11 @@ namespace LanveLin
                                 }
                                 this.dataGrid1.Focus();
                             }
-                            else if (str4 != this.sysKanbanPart)
+                            else if (partNo != this.sysKanbanPart)
                             {
                                 this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                str7 = "NG";
-                                this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                statusScan = "NG";
+                                this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                 this.SetTable(3);
                                 this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                 this.btScanLib.Disable();
@@ -758,11 +756,11 @@ namespace LanveLin
                                 }
                                 this.dataGrid1.Focus();
                             }
-                            else if (str != this.sysKanbanCode)
+                            else if (kanbanCode != this.sysKanbanCode)
                             {
                                 this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                str7 = "NG";
-                                this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                statusScan = "NG";
+                                this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                 this.SetTable(3);
                                 this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                 this.btScanLib.Disable();
@@ -779,12 +777,12 @@ namespace LanveLin
                             }
                             else
                             {
-                                int num3 = this.CheckStatusScan(str, str2, str4, str6, str3);
-                                if (num3 == 1)
+                                int resultCheckStatus = this.CheckStatusScan(kanbanCode, kanbanClass, partNo, kanbanSerialNo, remainderClass);
+                                if (resultCheckStatus == 1)
                                 {
                                     this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                    str7 = "NG";
-                                    this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                    statusScan = "NG";
+                                    this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                     this.SetTable(3);
                                     this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                     this.btScanLib.Disable();
@@ -799,11 +797,11 @@ namespace LanveLin
                                     }
                                     this.dataGrid1.Focus();
                                 }
-                                else if (num3 == 2)
+                                else if (resultCheckStatus == 2)
                                 {
                                     this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                    str7 = "NG";
-                                    this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                    statusScan = "NG";
+                                    this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                     this.SetTable(3);
                                     this.btScanLib.OnScan -= new ScanEventHandler(this.btScanLib_OnScan);
                                     this.btScanLib.Disable();
@@ -818,7 +816,7 @@ namespace LanveLin
                                     }
                                     this.dataGrid1.Focus();
                                 }
-                                else if (num3 == 3)
+                                else if (resultCheckStatus == 3)
                                 {
                                     new WarningErr1("Error Database Connection ").ShowDialog();
                                     if (this.lstTableShow.Count > 0)
@@ -830,13 +828,13 @@ namespace LanveLin
                                 else
                                 {
                                     this.sysRow = (Convert.ToInt32(this.sysRow) + 1).ToString();
-                                    str7 = "OK";
+                                    statusScan = "OK";
                                     // The new card's quantity is added to the OK total only when
                                     // the card passes. For example, existing OK rows of 10 and 5
                                     // plus a new card of 5 show 20.
-                                    str8 = (Convert.ToDecimal(str8) + Convert.ToDecimal(str5)).ToString();
-                                    this.lblQtyAll.Text = str8;
-                                    this.lstTable.Add(new DisplayTable { Partno = str4, DRow = this.sysRow, serialNo = str6, qtySerial = str5, statusSerial = str7, kanbanCode = str, kanbanClass = str2, remainderClass = str3 });
+                                    qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(qty)).ToString();
+                                    this.lblQtyAll.Text = qtyOK;
+                                    this.lstTable.Add(new DisplayTable { Partno = partNo, DRow = this.sysRow, serialNo = kanbanSerialNo, qtySerial = qty, statusSerial = statusScan, kanbanCode = kanbanCode, kanbanClass = kanbanClass, remainderClass = remainderClass });
                                     this.SetTable(3);
                                     if (this.lstTableShow.Count > 0)
                                     {
@@ -979,20 +977,20 @@ namespace LanveLin
         /// </summary>
         private void FrmProductionInbound_KeyDown(object sender, KeyEventArgs e)
         {
-            string str = e.KeyCode.ToString();
-            if (str != null)
+            string key = e.KeyCode.ToString();
+            if (key != null)
             {
-                if (!(str == "F1"))
+                if (!(key == "F1"))
                 {
-                    if (str == "F2")
+                    if (key == "F2")
                     {
                         this.btnDelete_Click(sender, e);
                     }
-                    else if (str == "F3")
+                    else if (key == "F3")
                     {
                         this.btnAllDelete_Click(sender, e);
                     }
-                    else if (str == "F4")
+                    else if (key == "F4")
                     {
                         this.btnConfirm_Click(sender, e);
                     }
@@ -1022,31 +1020,31 @@ namespace LanveLin
                 // subtracting 1 gives the index in lstTable even when a later page is shown. For
                 // example, page 2, third row: DRow 13 gives index 12.
                 this.lstTable.RemoveAt(Convert.ToInt32(this.dataGrid1[rowNumber, 0].ToString()) - 1);
-                int num2 = 1;
+                int newRow = 1;
                 // Copies through lstTableTemp so each kept row gets DRow equal to its new 1-based
                 // position, with no gaps after the removed row.
                 this.lstTableTemp.Clear();
                 foreach (DisplayTable table in this.lstTable)
                 {
-                    this.lstTableTemp.Add(new DisplayTable { Partno = table.Partno, DRow = num2.ToString(), serialNo = table.serialNo, qtySerial = table.qtySerial, statusSerial = table.statusSerial, kanbanCode = table.kanbanCode, kanbanClass = table.kanbanClass, remainderClass = table.remainderClass });
-                    num2++;
+                    this.lstTableTemp.Add(new DisplayTable { Partno = table.Partno, DRow = newRow.ToString(), serialNo = table.serialNo, qtySerial = table.qtySerial, statusSerial = table.statusSerial, kanbanCode = table.kanbanCode, kanbanClass = table.kanbanClass, remainderClass = table.remainderClass });
+                    newRow++;
                 }
                 this.lstTable.Clear();
-                foreach (DisplayTable table2 in this.lstTableTemp)
+                foreach (DisplayTable table in this.lstTableTemp)
                 {
-                    this.lstTable.Add(new DisplayTable { Partno = table2.Partno, DRow = table2.DRow, serialNo = table2.serialNo, qtySerial = table2.qtySerial, statusSerial = table2.statusSerial, kanbanCode = table2.kanbanCode, kanbanClass = table2.kanbanClass, remainderClass = table2.remainderClass });
+                    this.lstTable.Add(new DisplayTable { Partno = table.Partno, DRow = table.DRow, serialNo = table.serialNo, qtySerial = table.qtySerial, statusSerial = table.statusSerial, kanbanCode = table.kanbanCode, kanbanClass = table.kanbanClass, remainderClass = table.remainderClass });
                 }
                 // The total is rebuilt from all remaining OK rows, so deleting an NG row leaves it
                 // unchanged.
-                string str = "0";
-                foreach (DisplayTable table3 in this.lstTable)
+                string qtyOK = "0";
+                foreach (DisplayTable table in this.lstTable)
                 {
-                    if (table3.statusSerial == "OK")
+                    if (table.statusSerial == "OK")
                     {
-                        str = (Convert.ToDecimal(str) + Convert.ToDecimal(table3.qtySerial)).ToString();
+                        qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(table.qtySerial)).ToString();
                     }
                 }
-                this.lblQtyAll.Text = str;
+                this.lblQtyAll.Text = qtyOK;
                 this.SetTable(3);
             }
         }
@@ -1079,7 +1077,7 @@ namespace LanveLin
             }
             else
             {
-                int num;
+                int resultInsert;
                 if (this.lstTable.Count > 0)
                 {
                     foreach (DisplayTable table in this.lstTable)
@@ -1100,15 +1098,15 @@ namespace LanveLin
                 // Each OK row is inserted with its own call and connection. A written row leaves
                 // the list, so if a later insert fails, the form stays open with only the rows
                 // still to write.
-                foreach (DisplayTable table2 in this.lstTable.ToArray())
+                foreach (DisplayTable table in this.lstTable.ToArray())
                 {
-                    if (table2.statusSerial == "OK")
+                    if (table.statusSerial == "OK")
                     {
                         // The FG parts text is passed twice, as both the FG parts and the FG parts
                         // kanban argument.
                         this.FGPartKanban = this.txtFGParts.Text;
-                        num = this.InsertProductionInbound(this.txtLine.Text, this.txtFGParts.Text, table2.Partno, table2.qtySerial, table2.serialNo, table2.statusSerial, table2.kanbanCode, table2.kanbanClass, table2.remainderClass, this.FGPartKanban);
-                        if (num == 3)
+                        resultInsert = this.InsertProductionInbound(this.txtLine.Text, this.txtFGParts.Text, table.Partno, table.qtySerial, table.serialNo, table.statusSerial, table.kanbanCode, table.kanbanClass, table.remainderClass, this.FGPartKanban);
+                        if (resultInsert == 3)
                         {
                             new WarningErr1("Error Database Connection ").ShowDialog();
                             if (this.lstTableShow.Count > 0)
@@ -1118,7 +1116,7 @@ namespace LanveLin
                             this.dataGrid1.Focus();
                             return;
                         }
-                        this.lstTable.Remove(table2);
+                        this.lstTable.Remove(table);
                         this.SetTable(3);
                     }
                 }
@@ -1180,7 +1178,7 @@ namespace LanveLin
             try
             {
                 SqlCommand command = new SqlCommand();
-                int num2 = Convert.ToInt32(quantity);
+                int qtySerial = Convert.ToInt32(quantity);
                 string cmdText = "EXEC sp_insert_Inbound_Production @partNo = @partNo , @locationId = @locationId , @serial = @serial , @qtySerial = @qtySerial , @userId = @userId , @productNo = @productNo";
                 connection.ConnectionString = FrmLogin.strConnString;
                 connection.Open();
@@ -1190,7 +1188,7 @@ namespace LanveLin
                 command.Parameters.AddWithValue("@partNo", partNo);
                 command.Parameters.AddWithValue("@locationId", locationId);
                 command.Parameters.AddWithValue("@serial", serial);
-                command.Parameters.AddWithValue("@qtySerial", num2);
+                command.Parameters.AddWithValue("@qtySerial", qtySerial);
                 command.Parameters.AddWithValue("@userId", FrmLogin._Form_LoginInstance.userName);
                 command.Parameters.AddWithValue("@productNo", productNo);
                 command.ExecuteNonQuery();
@@ -1249,7 +1247,7 @@ namespace LanveLin
             try
             {
                 SqlCommand command = new SqlCommand();
-                decimal num2 = Convert.ToDecimal(quantity);
+                decimal qtySerial = Convert.ToDecimal(quantity);
                 string cmdText = "EXEC sp_insert_Production_Inbound @parts_no = @parts_no , @line = @line , @FGparts = @FGparts , @serialNo = @serialNo , @qtySerial = @qtySerial , @statusSerial = @statusSerial , @userId = @userId , @kanbanCode = @kanbanCode , @kanbanClass = @kanbanClass , @remainderClass = @remainderClass , @FGpartsKanban = @FGpartsKanban";
                 connection.ConnectionString = FrmLogin.strConnString;
                 connection.Open();
@@ -1260,7 +1258,7 @@ namespace LanveLin
                 command.Parameters.AddWithValue("@line", line);
                 command.Parameters.AddWithValue("@FGparts", FGparts);
                 command.Parameters.AddWithValue("@serialNo", kanbanSerialNo);
-                command.Parameters.AddWithValue("@qtySerial", num2);
+                command.Parameters.AddWithValue("@qtySerial", qtySerial);
                 command.Parameters.AddWithValue("@statusSerial", status);
                 command.Parameters.AddWithValue("@userId", FrmLogin._Form_LoginInstance.userName);
                 command.Parameters.AddWithValue("@kanbanCode", kanbanCode);
@@ -1292,7 +1290,7 @@ namespace LanveLin
             try
             {
                 SqlCommand command = new SqlCommand();
-                int num2 = Convert.ToInt32(quantity);
+                int qtySerial = Convert.ToInt32(quantity);
                 string cmdText = "EXEC sp_insert_Inbound @partNo = @partNo , @locationId = @locationId , @serial = @serial , @qtySerial = @qtySerial , @userId = @userId";
                 connection.ConnectionString = FrmLogin.strConnString;
                 connection.Open();
@@ -1302,7 +1300,7 @@ namespace LanveLin
                 command.Parameters.AddWithValue("@partNo", partNo);
                 command.Parameters.AddWithValue("@locationId", locationId);
                 command.Parameters.AddWithValue("@serial", serial);
-                command.Parameters.AddWithValue("@qtySerial", num2);
+                command.Parameters.AddWithValue("@qtySerial", qtySerial);
                 command.Parameters.AddWithValue("@userId", FrmLogin._Form_LoginInstance.userName);
                 command.ExecuteNonQuery();
                 connection.Close();
