@@ -151,8 +151,8 @@ namespace LanveLin
             //set Path
             string exePath = Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName;
             // AppPath is the folder holding the executable, without the trailing backslash.
-            int fFull = exePath.LastIndexOf("\\");
-            AppPath = exePath.Substring(0, fFull);
+            int pos = exePath.LastIndexOf("\\");
+            AppPath = exePath.Substring(0, pos);
 
             //show name
             lblUser.Text = "User : " + FrmLogin._Form_LoginInstance.userName;

@@ -647,8 +647,8 @@ namespace LanveLin
             // AppPath is the folder holding the executable, taken from everything before the last
             // backslash of the module path.
             string fullPath = base.GetType().Assembly.GetModules()[0].FullyQualifiedName;
-            int Num = fullPath.LastIndexOf(@"\");
-            this.AppPath = fullPath.Substring(0, Num);
+            int pos = fullPath.LastIndexOf(@"\");
+            this.AppPath = fullPath.Substring(0, pos);
             this.lblUser.Text = "User : " + FrmLogin._Form_LoginInstance.userName;
             this.RowStart = 0;
             this.RowEnd = 9;
@@ -659,7 +659,6 @@ namespace LanveLin
         private void InitialDataGrid()
         {
             // Column widths are fixed in pixels for the 478-pixel-wide layout.
-            int fwidth = 0x1bd;
             this.dataGrid1.ColumnHeadersVisible = true;
             this.dataGrid1.RowHeadersVisible = false;
             DataGridTableStyle ts1 = new DataGridTableStyle();
@@ -668,27 +667,27 @@ namespace LanveLin
             // styles unused.
             ts1.MappingName = new BindingList<DisplayTable>().GetType().Name;
             DataGridTextBoxColumn TextCol = new DataGridTextBoxColumn();
-            TextCol.Width = 0x1d;
+            TextCol.Width = 29;
             TextCol.MappingName = "DRow";
             TextCol.HeaderText = "#";
             ts1.GridColumnStyles.Add(TextCol);
             DataGridTextBoxColumn TextCol2 = new DataGridTextBoxColumn();
-            TextCol2.Width = 0x36;
+            TextCol2.Width = 54;
             TextCol2.MappingName = "Partno";
             TextCol2.HeaderText = "Part no";
             ts1.GridColumnStyles.Add(TextCol2);
             DataGridTextBoxColumn TextCol3 = new DataGridTextBoxColumn();
-            TextCol3.Width = 0x36;
+            TextCol3.Width = 54;
             TextCol3.MappingName = "serialNo";
             TextCol3.HeaderText = "Serial";
             ts1.GridColumnStyles.Add(TextCol3);
             DataGridTextBoxColumn TextCol4 = new DataGridTextBoxColumn();
-            TextCol4.Width = 0x2b;
+            TextCol4.Width = 43;
             TextCol4.MappingName = "qtySerial";
             TextCol4.HeaderText = "Qty";
             ts1.GridColumnStyles.Add(TextCol4);
             DataGridTextBoxColumn TextCol5 = new DataGridTextBoxColumn();
-            TextCol5.Width = 0x25;
+            TextCol5.Width = 37;
             TextCol5.MappingName = "statusSerial";
             TextCol5.HeaderText = "Status";
             ts1.GridColumnStyles.Add(TextCol5);

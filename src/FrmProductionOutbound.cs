@@ -78,9 +78,9 @@ namespace LanveLin
             _Form_ProductionOutboundInstance = this;
 
             // AppPath is the folder of the running module: everything before the last backslash.
-            var pathList = GetType().Assembly.GetModules()[0].FullyQualifiedName;
-            var appName = pathList.LastIndexOf(@"\");
-            AppPath = pathList.Substring(0, appName);
+            var exePath = GetType().Assembly.GetModules()[0].FullyQualifiedName;
+            var pos = exePath.LastIndexOf(@"\");
+            AppPath = exePath.Substring(0, pos);
             lblUser.Text = "User : " + FrmLogin._Form_LoginInstance.userName;
 
             // Status labels start hidden and paging starts disabled until SetTable has rows to

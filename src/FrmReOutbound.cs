@@ -86,8 +86,8 @@ namespace LanveLin
             _Form_ReOutboundInstance = this;
             // AppPath is the folder of the running module, everything before the last backslash.
             string strExeFilePath = this.GetType().Assembly.GetModules()[0].FullyQualifiedName;
-            int strPath = strExeFilePath.LastIndexOf("\\");
-            AppPath = strExeFilePath.Substring(0, strPath);
+            int pos = strExeFilePath.LastIndexOf("\\");
+            AppPath = strExeFilePath.Substring(0, pos);
             lblUser.Text = "User : " + LanveLin.FrmLogin._Form_LoginInstance.userName;
             RowStart = 0;
             RowEnd = 9;

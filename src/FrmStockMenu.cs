@@ -57,16 +57,16 @@ namespace LanveLin
 
         private void FrmStockMenu_KeyDown(object sender, KeyEventArgs e)
         {
-            string str = e.KeyCode.ToString();
-            if (str != null)
+            string key = e.KeyCode.ToString();
+            if (key != null)
             {
                 // F1 (Back) and F4 (Menu) do the same thing: show the main menu and close this
                 // form.
-                if (str == "F1")
+                if (key == "F1")
                 {
                     this.btnBack_Click(sender, e);
                 }
-                else if (str == "F4")
+                else if (key == "F4")
                 {
                     this.btnMenu_Click(sender, e);
                 }
@@ -141,59 +141,59 @@ namespace LanveLin
             this.label1.ForeColor = SystemColors.ControlLightLight;
             this.label1.Location = new Point(0, 0);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x1de, 0x33);
+            this.label1.Size = new Size(478, 51);
             this.label1.Text = "Stock Management";
             this.label1.TextAlign = ContentAlignment.TopCenter;
             this.btnChangeLocation.Font = new Font("Microsoft Sans Serif", 26f, FontStyle.Regular);
-            this.btnChangeLocation.Location = new Point(0x34, 0xdd);
+            this.btnChangeLocation.Location = new Point(52, 221);
             this.btnChangeLocation.Name = "btnChangeLocation";
-            this.btnChangeLocation.Size = new Size(380, 0x32);
-            this.btnChangeLocation.TabIndex = 0x2a;
+            this.btnChangeLocation.Size = new Size(380, 50);
+            this.btnChangeLocation.TabIndex = 42;
             this.btnChangeLocation.Text = "Change Location";
             this.btnChangeLocation.Click += new EventHandler(this.btnChangeLocation_Click);
             this.btnStocktaking.Font = new Font("Microsoft Sans Serif", 26f, FontStyle.Regular);
-            this.btnStocktaking.Location = new Point(0x34, 0xa5);
+            this.btnStocktaking.Location = new Point(52, 165);
             this.btnStocktaking.Name = "btnStocktaking";
-            this.btnStocktaking.Size = new Size(380, 0x32);
-            this.btnStocktaking.TabIndex = 0x29;
+            this.btnStocktaking.Size = new Size(380, 50);
+            this.btnStocktaking.TabIndex = 41;
             this.btnStocktaking.Text = "Stocktaking";
             this.btnStocktaking.Click += new EventHandler(this.btnStocktaking_Click);
             this.btnStockCheck.Font = new Font("Microsoft Sans Serif", 26f, FontStyle.Regular);
-            this.btnStockCheck.Location = new Point(0x34, 0x6d);
+            this.btnStockCheck.Location = new Point(52, 109);
             this.btnStockCheck.Name = "btnStockCheck";
-            this.btnStockCheck.Size = new Size(380, 0x32);
+            this.btnStockCheck.Size = new Size(380, 50);
             this.btnStockCheck.TabIndex = 40;
             this.btnStockCheck.Text = "Stock Check";
             this.btnStockCheck.Click += new EventHandler(this.btnStockCheck_Click);
             this.lblUser.Font = new Font("Microsoft Sans Serif", 24f, FontStyle.Regular);
-            this.lblUser.Location = new Point(0x12, 0x33);
+            this.lblUser.Location = new Point(18, 51);
             this.lblUser.Name = "lblUser";
-            this.lblUser.Size = new Size(0x1bf, 0x30);
+            this.lblUser.Size = new Size(447, 48);
             this.lblUser.Text = "User :";
             this.label3.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Regular);
-            this.label3.Location = new Point(0x16c, 0x22b);
+            this.label3.Location = new Point(364, 555);
             this.label3.Name = "label3";
-            this.label3.Size = new Size(0x63, 0x1f);
+            this.label3.Size = new Size(99, 31);
             this.label3.Text = "[F4]";
             this.label3.TextAlign = ContentAlignment.TopCenter;
             this.label2.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Regular);
-            this.label2.Location = new Point(0x12, 0x22b);
+            this.label2.Location = new Point(18, 555);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x63, 0x1f);
+            this.label2.Size = new Size(99, 31);
             this.label2.Text = "[F1]";
             this.label2.TextAlign = ContentAlignment.TopCenter;
             this.btnMenu.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Regular);
-            this.btnMenu.Location = new Point(0x16c, 0x201);
+            this.btnMenu.Location = new Point(364, 513);
             this.btnMenu.Name = "btnMenu";
-            this.btnMenu.Size = new Size(0x63, 0x29);
+            this.btnMenu.Size = new Size(99, 41);
             this.btnMenu.TabIndex = 50;
             this.btnMenu.Text = "Menu";
             this.btnMenu.Click += new EventHandler(this.btnMenu_Click);
             this.btnBack.Font = new Font("Microsoft Sans Serif", 14f, FontStyle.Regular);
-            this.btnBack.Location = new Point(0x12, 0x201);
+            this.btnBack.Location = new Point(18, 513);
             this.btnBack.Name = "btnBack";
-            this.btnBack.Size = new Size(0x63, 0x29);
-            this.btnBack.TabIndex = 0x31;
+            this.btnBack.Size = new Size(99, 41);
+            this.btnBack.TabIndex = 49;
             this.btnBack.Text = "Back";
             this.btnBack.Click += new EventHandler(this.btnBack_Click);
             this.btnBack.LostFocus += new EventHandler(this.btnBack_LostFocus);
@@ -202,7 +202,7 @@ namespace LanveLin
             base.AutoScaleMode = AutoScaleMode.Dpi;
             base.AutoScroll = true;
             this.BackColor = Color.Lavender;
-            base.ClientSize = new Size(0x1de, 0x267);
+            base.ClientSize = new Size(478, 615);
             base.ControlBox = false;
             base.Controls.Add(this.label3);
             base.Controls.Add(this.label2);

@@ -54,7 +54,6 @@ namespace LanveLin
         /// </summary>
         private int CheckLeaderScan(string userLeader)
         {
-            int num;
             SqlConnection selectConnection = null;
             try
             {
@@ -93,9 +92,8 @@ namespace LanveLin
                 {
                     selectConnection.Close();
                 }
-                num = 3;
+                return 3;
             }
-            return num;
         }
 
         /// <summary>
@@ -104,9 +102,8 @@ namespace LanveLin
         private void btScanLib_OnScan(string result)
         {
             this.lblError.Visible = false;
-            string str = result;
-            int num = this.CheckLeaderScan(str);
-            if (num == 1)
+            int resultCheckLeader = this.CheckLeaderScan(result);
+            if (resultCheckLeader == 1)
             {
                 // The scanner comes from a shared getInstance, so the handler is detached and
                 // scanning disabled before closing. Otherwise later scans would still reach this
@@ -115,12 +112,12 @@ namespace LanveLin
                 this.btScanLib.Disable();
                 base.Close();
             }
-            else if (num == 2)
+            else if (resultCheckLeader == 2)
             {
                 this.lblError.Visible = true;
                 this.lblError.Text = "Scan Leader Incorrect";
             }
-            else if (num == 3)
+            else if (resultCheckLeader == 3)
             {
                 this.lblError.Visible = true;
                 this.lblError.Text = "Error Database Connection";
@@ -159,42 +156,42 @@ namespace LanveLin
             this.lblError = new Label();
             base.SuspendLayout();
             this.lblWarning1.Font = new Font("Microsoft Sans Serif", 28f, FontStyle.Regular);
-            this.lblWarning1.Location = new Point(0x12, 0x13);
+            this.lblWarning1.Location = new Point(18, 19);
             this.lblWarning1.Name = "lblWarning1";
-            this.lblWarning1.Size = new Size(0x1ba, 50);
+            this.lblWarning1.Size = new Size(442, 50);
             this.lblWarning1.Text = "Duplicate scans of the";
             this.lblWarning1.TextAlign = ContentAlignment.TopCenter;
             this.lblWarning2.Font = new Font("Microsoft Sans Serif", 28f, FontStyle.Regular);
-            this.lblWarning2.Location = new Point(0x12, 0x45);
+            this.lblWarning2.Location = new Point(18, 69);
             this.lblWarning2.Name = "lblWarning2";
-            this.lblWarning2.Size = new Size(0x1ba, 50);
+            this.lblWarning2.Size = new Size(442, 50);
             this.lblWarning2.Text = "same serial";
             this.lblWarning2.TextAlign = ContentAlignment.TopCenter;
             this.lblWarning3.Font = new Font("Microsoft Sans Serif", 28f, FontStyle.Regular);
-            this.lblWarning3.Location = new Point(0x12, 0x2c);
+            this.lblWarning3.Location = new Point(18, 44);
             this.lblWarning3.Name = "lblWarning3";
-            this.lblWarning3.Size = new Size(0x1ba, 50);
+            this.lblWarning3.Size = new Size(442, 50);
             this.lblWarning3.Text = "Different part no.";
             this.lblWarning3.TextAlign = ContentAlignment.TopCenter;
             this.label1.BackColor = Color.Red;
             this.label1.Font = new Font("Microsoft Sans Serif", 28f, FontStyle.Regular);
             this.label1.ForeColor = Color.White;
-            this.label1.Location = new Point(0x29, 0x85);
+            this.label1.Location = new Point(41, 133);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x18a, 50);
+            this.label1.Size = new Size(394, 50);
             this.label1.Text = "Scan Leader QR code";
             this.label1.TextAlign = ContentAlignment.TopCenter;
             this.lblError.Font = new Font("Microsoft Sans Serif", 18f, FontStyle.Regular);
-            this.lblError.Location = new Point(0x12, 0xb7);
+            this.lblError.Location = new Point(18, 183);
             this.lblError.Name = "lblError";
-            this.lblError.Size = new Size(0x1ba, 0x20);
+            this.lblError.Size = new Size(442, 32);
             this.lblError.Text = "Scan Leader Incorrect";
             this.lblError.TextAlign = ContentAlignment.TopCenter;
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             base.AutoScroll = true;
             this.BackColor = Color.Lavender;
-            base.ClientSize = new Size(0x1de, 0xd7);
+            base.ClientSize = new Size(478, 215);
             base.ControlBox = false;
             base.Controls.Add(this.lblError);
             base.Controls.Add(this.label1);
