@@ -123,7 +123,6 @@ namespace LanveLin
         /// </summary>
         private void InitialDataGrid()
         {
-            int tableWidth = 445;
             dataGrid1.ColumnHeadersVisible = true;
             dataGrid1.RowHeadersVisible = false;
             DataGridTableStyle ts1 = new DataGridTableStyle();

@@ -770,7 +770,6 @@ namespace LanveLin
         //Initial Table
         private void InitialDataGrid()
         {
-            int mCmnWidth = 445;
             dataGrid1.ColumnHeadersVisible = true;
             dataGrid1.RowHeadersVisible = false;
 

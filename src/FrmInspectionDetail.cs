@@ -611,7 +611,7 @@ namespace LanveLin
             string keyvalue = e.KeyCode.ToString();
             if (keyvalue != null)
             {
-                if (!(keyvalue == "F1"))
+                if (keyvalue != "F1")
                 {
                     if (keyvalue == "F2")
                     {

@@ -1743,8 +1743,6 @@ namespace LanveLin
         /// </summary>
         private void InitialDataGridTemplaryKanban()
         {
-            int screenWidth = 445;
-
             this.dgTemplaryKanban.ColumnHeadersVisible = true;
             this.dgTemplaryKanban.RowHeadersVisible = false;
 
@@ -1788,8 +1786,6 @@ namespace LanveLin
 
         private void InitialDataGridNormalKanban()
         {
-            int screenWidth = 445;
-
             this.dgNormalKanban.ColumnHeadersVisible = true;
             this.dgNormalKanban.RowHeadersVisible = false;
 

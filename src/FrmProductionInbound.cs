@@ -980,7 +980,7 @@ namespace LanveLin
             string key = e.KeyCode.ToString();
             if (key != null)
             {
-                if (!(key == "F1"))
+                if (key != "F1")
                 {
                     if (key == "F2")
                     {

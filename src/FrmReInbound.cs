@@ -189,8 +189,6 @@ namespace LanveLin
         /// </summary>
         private void InitialDataGrid()
         {
-            int gridWidth = 445;
-
             dataGrid1.ColumnHeadersVisible = true;
             dataGrid1.RowHeadersVisible = false;
 

@@ -9,8 +9,6 @@ namespace LanveLin
     using System.Drawing;
     using System.Windows.Forms;
 
-    // Import barcode scanner libraries
-
     /// <summary>
     /// Stock taking screen display
     /// </summary>
@@ -392,8 +390,6 @@ namespace LanveLin
         /// </summary>
         private void InitialDataGrid()
         {
-            int widthx = 445;
-
             dataGrid1.ColumnHeadersVisible = true;
             dataGrid1.RowHeadersVisible = false;
 

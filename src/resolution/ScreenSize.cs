@@ -12,12 +12,9 @@ namespace resolution
     {
         public static void VGAtoQVGA(Control top)
         {
-            Control CntItem;
-
             //change controls location
-            foreach (Control CntItem_loopVariable in top.Controls)
+            foreach (Control CntItem in top.Controls)
             {
-                CntItem = CntItem_loopVariable;
                 // The int casts truncate. A Left of 51 halves to 25 and doubles back to 50, so
                 // shrinking then growing can drift by a pixel.
                 CntItem.Left = (int)(CntItem.Left * 0.5);
@@ -52,17 +49,14 @@ namespace resolution
         /// </summary>
         public static void QVGAtoVGA(Control top)
         {
-            Control CntItem;
-
             //change controls location
-            foreach (Control CntItem_loopVariable in top.Controls)
+            foreach (Control CntItem in top.Controls)
             {
-                CntItem = CntItem_loopVariable;
-                CntItem.Left = (int)(CntItem.Left * 2);
-                CntItem.Top = (int)(CntItem.Top * 2);
+                CntItem.Left = CntItem.Left * 2;
+                CntItem.Top = CntItem.Top * 2;
                 //change controls size
-                CntItem.Width = (int)(CntItem.Width * 2);
-                CntItem.Height = (int)(CntItem.Height * 2);
+                CntItem.Width = CntItem.Width * 2;
+                CntItem.Height = CntItem.Height * 2;
                 try
                 {
                     //change controls fonts
@@ -73,11 +67,11 @@ namespace resolution
             }
 
             //form location
-            top.Left = (int)(top.Left * 2);
-            top.Top = (int)(top.Top * 2);
+            top.Left = top.Left * 2;
+            top.Top = top.Top * 2;
             //form size
-            top.Width = (int)(top.Width * 2);
-            top.Height = (int)(top.Height * 2);
+            top.Width = top.Width * 2;
+            top.Height = top.Height * 2;
             //form fonts
             top.Font = new Font(top.Font.Name, top.Font.Size * 2f, top.Font.Style);
         }
