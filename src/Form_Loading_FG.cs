@@ -757,7 +757,6 @@ namespace LanveLin
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
-                DataTable dtTable;
                 string SQL;
 
 
@@ -812,7 +811,6 @@ namespace LanveLin
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
-                DataTable dtTable;
                 string SQL;
 
                 decimal qty = System.Convert.ToDecimal(quantity);
@@ -1079,7 +1077,6 @@ namespace LanveLin
                 System.Data.SqlClient.SqlCommand SQLCmd = new SqlCommand();
                 SqlDataAdapter SQLAdapter = new SqlDataAdapter();
                 System.Data.DataSet dsSet = new DataSet();
-                DataTable dtTable;
                 string SQL;
 
 

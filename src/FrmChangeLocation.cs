@@ -87,7 +87,6 @@ namespace LanveLin
                 DataTable dt;
 
                 string query;
-                int returnValue = 0;
                 query = "EXEC sp_get_location @location = @location";
                 conn.ConnectionString = LanveLin.FrmLogin.strConnString;
                 conn.Open();
@@ -171,7 +170,6 @@ namespace LanveLin
                 DataTable dt;
 
                 string query;
-                decimal returnValue = 0;
                 string qty = "";
                 query = "EXEC sp_get_Stock_Change_table @partNo = @partNo , @serial = @serial";
                 conn.ConnectionString = LanveLin.FrmLogin.strConnString;
@@ -239,7 +237,6 @@ namespace LanveLin
                 string sysQtyKanban = "0";
                 string sysSource = "";
                 int sysRunRow = 0;
-                string sysQtyAll = "";
                 Boolean flagDup = false;
                 string currentQty = "0";
                 string sumQty = "0";
@@ -475,8 +472,6 @@ namespace LanveLin
                 SqlDataAdapter dataAdapter = new SqlDataAdapter();
                 DataSet dataSet = new DataSet();
 
-                DataTable dt;
-                
                 string query;
                 decimal quantityInt = Convert.ToDecimal(quantity);
                 query = "EXEC sp_update_change_stock @partNo = @partNo , @locationId = @locationId , @serial = @serial , @qtySerial = @qtySerial , @userId = @userId";

@@ -54,8 +54,7 @@ namespace LanveLin
         // scan input
         private void btScanLib_OnScan(string result)
         {
-            string input = result;
-            string[] str = input.Split(new Char[] { '|' });
+            string[] fields = result.Split(new Char[] { '|' });
             string tt = "";
             string timeStr = "";
             string barCode = "";
@@ -65,17 +64,17 @@ namespace LanveLin
             bool foundPart = false;
             int cntPart = 0;
             int pos = -1;
-            int selet = -1;
+            int selectedIndex = -1;
             // A tag must have exactly six '|' separated fields. Only the part number in field 3 is
             // used to find the schedule.
-            if (str.Length == 6)
+            if (fields.Length == 6)
             {
-                tt = str[0];
-                barCode = str[1];
-                timeStr = str[2];
-                partNo = str[3];
-                Qty = str[4];
-                tagNo = str[5];
+                tt = fields[0];
+                barCode = fields[1];
+                timeStr = fields[2];
+                partNo = fields[3];
+                Qty = fields[4];
+                tagNo = fields[5];
                 // Searches every row returned, not only the current page, so a scanned part is
                 // found even when it is on another page.
                 foreach (DisplayTable i in lstTable)
@@ -85,9 +84,9 @@ namespace LanveLin
                     {
                         foundPart = true;
                         cntPart = cntPart + 1;
-                        // selet keeps the index of the last match. It is only used when exactly
-                        // one row matches.
-                        selet = pos;
+                        // selectedIndex keeps the index of the last match. It is only used when
+                        // exactly one row matches.
+                        selectedIndex = pos;
                     }
                  }
                 if (!foundPart)
@@ -116,7 +115,7 @@ namespace LanveLin
                             btScanLib.Disable();
                             // The detail form gets the whole list and the index of the matching
                             // row.
-                            Form formInspectionDetail = new FrmInspectionDetail(lstTable, selet);
+                            Form formInspectionDetail = new FrmInspectionDetail(lstTable, selectedIndex);
                             formInspectionDetail.Show();
                             this.Close();
                         }
@@ -852,13 +851,13 @@ namespace LanveLin
                 // Column 0 holds PRow, so PRow - 1 is used as the row's index in lstTable. This
                 // relies on PRow running from 1 in the same order as the rows returned, since the
                 // grid only holds the current page.
-                int selet = Convert.ToInt32(dataGrid1[pos,0].ToString()) -1;
+                int selectedIndex = Convert.ToInt32(dataGrid1[pos,0].ToString()) -1;
                 // Nothing opens when the list is empty.
                 if (lstTable.Count > 0)
                 {
                     btScanLib.OnScan -= this.btScanLib_OnScan;
                     btScanLib.Disable();
-                    Form formInspectionDetail = new FrmInspectionDetail(lstTable, selet);
+                    Form formInspectionDetail = new FrmInspectionDetail(lstTable, selectedIndex);
                     formInspectionDetail.Show();
                     this.Close();
                 }

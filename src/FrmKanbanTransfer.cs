@@ -626,8 +626,6 @@ namespace LanveLin
                                 " , @serialNo = @serialNo" +
                                 " , @remainderClass = @remainderClass";
 
-                Int32 row = 0;
-
                 connSql.ConnectionString = FrmLogin.strConnString;
                 connSql.Open();
                 sqlCmd.Connection = connSql;
@@ -690,8 +688,6 @@ namespace LanveLin
                 SqlDataAdapter daSql = new SqlDataAdapter();
                 DataSet dSet = new DataSet();
 
-                DataTable dTable;
-
                 string sqlStr = "EXEC sp_update_status_kanban_HT @kanbanCode = @kanbanCode" +
                                 " , @kanbanClass = @kanbanClass" +
                                 " , @partNo = @partNo" +
@@ -699,8 +695,6 @@ namespace LanveLin
                                 " , @userId = @userId" +
                                 " , @status = @status" +
                                 " , @remainderClass = @remainderClass";
-
-                Int32 row = 0;
 
                 connSql.ConnectionString = FrmLogin.strConnString;
                 connSql.Open();
@@ -756,9 +750,9 @@ namespace LanveLin
                 int checkStatus = 0;
                 string tempStatus = "";
 
-                bool QtyLoadCountVal = false;
+                bool isDuplicate = false;
 
-                string frameTempCount = "0";
+                string qtyOK = "0";
 
                 string strRecv = result;
 
@@ -950,17 +944,17 @@ namespace LanveLin
                             // The single pass over the list does two jobs. It flags a serial that
                             // is already in the list, and it sums the quantities of the OK rows.
                             // On the temporary side the sum is not shown anywhere.
-                            frameTempCount = "0";
+                            qtyOK = "0";
 
                             foreach (DisplayTable item in lstTableTemplary)
                             {
                                 if (item.serialNo == tempKanbanSerial)
                                 {
-                                    QtyLoadCountVal = true;
+                                    isDuplicate = true;
                                 }
 
                                 if (item.statusSerial == "OK")
-                                    frameTempCount = (Convert.ToDecimal(frameTempCount) + Convert.ToDecimal(item.qtySerial)).ToString();
+                                    qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(item.qtySerial)).ToString();
                             }
 
                             if (tempKanbanClass != "2")
@@ -1093,7 +1087,7 @@ namespace LanveLin
                                 // number different from the first temporary card, then a kanban
                                 // code different from it. Only the first failing check decides the
                                 // warning shown. Each failure still adds the row as NG.
-                                if (QtyLoadCountVal)
+                                if (isDuplicate)
                                 {
                                     sysRow = (Convert.ToInt32(sysRow) + 1).ToString();
 
@@ -1258,9 +1252,9 @@ namespace LanveLin
                 int checkStatus = 0;
                 string tempStatus = "";
 
-                bool QtyLoadCountVal = false;
+                bool isDuplicate = false;
 
-                string frameTempCount = "0";
+                string qtyOK = "0";
 
                 string strRecv = result;
 
@@ -1441,17 +1435,17 @@ namespace LanveLin
 
                         else
                         {
-                            frameTempCount = "0";
+                            qtyOK = "0";
 
                             foreach (DisplayTable item in lstTableNormal)
                             {
                                 if (item.serialNo == tempKanbanSerial)
                                 {
-                                    QtyLoadCountVal = true;
+                                    isDuplicate = true;
                                 }
 
                                 if (item.statusSerial == "OK")
-                                    frameTempCount = (Convert.ToDecimal(frameTempCount) + Convert.ToDecimal(item.qtySerial)).ToString();
+                                    qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(item.qtySerial)).ToString();
                             }
 
                             if (tempKanbanClass != "1")
@@ -1580,7 +1574,7 @@ namespace LanveLin
                                     return;
                                 }
 
-                                if (QtyLoadCountVal)
+                                if (isDuplicate)
                                 {
                                     sysRow = (Convert.ToInt32(sysRow) + 1).ToString();
 
@@ -1697,9 +1691,9 @@ namespace LanveLin
 
                                 // The total covers every OK normal row plus this one. For example,
                                 // OK rows of 10 and 20 followed by a new 15 give 45.
-                                frameTempCount = (Convert.ToDecimal(frameTempCount) + Convert.ToDecimal(tempKanbanQty)).ToString();
+                                qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(tempKanbanQty)).ToString();
 
-                                lblQtyAll.Text = frameTempCount;
+                                lblQtyAll.Text = qtyOK;
 
                                 lstTableNormal.Add(new DisplayTable
                                 {
@@ -1999,11 +1993,11 @@ namespace LanveLin
 
                 // The total quantity is recalculated from the OK rows that remain. It is blank
                 // when the list is empty.
-                String frameTempCount = "0";
+                String qtyOK = "0";
                 foreach (DisplayTable item in lstTableNormal)
                 {
                     if (item.statusSerial == "OK")
-                        frameTempCount = (Convert.ToDecimal(frameTempCount) + Convert.ToDecimal(item.qtySerial)).ToString();
+                        qtyOK = (Convert.ToDecimal(qtyOK) + Convert.ToDecimal(item.qtySerial)).ToString();
                 }
 
                 if (lstTableNormal.Count == 0)
@@ -2013,7 +2007,7 @@ namespace LanveLin
                 }
                 else
                 {
-                    lblQtyAll.Text = frameTempCount;
+                    lblQtyAll.Text = qtyOK;
                 }
 
                 SetTableNormal(3);
@@ -2208,8 +2202,6 @@ namespace LanveLin
                 SqlDataAdapter daSql = new SqlDataAdapter();
                 DataSet dSet = new DataSet();
 
-                DataTable dTable;
-
                 decimal tempTotalQty = Convert.ToDecimal(tempQuantity);
                 decimal normalTotalQty = Convert.ToDecimal(normalQuantity);
 
@@ -2232,8 +2224,6 @@ namespace LanveLin
                                 " , @normal_remainderClass = @normal_remainderClass" +
 
                                 " , @userId = @userId";
-
-                Int32 row = 0;
 
                 connSql.ConnectionString = FrmLogin.strConnString;
                 connSql.Open();

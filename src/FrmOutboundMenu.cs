@@ -101,8 +101,8 @@ namespace LanveLin
         /// </summary>
         private void btnStoreOutbound_Click(object sender, EventArgs e)
         {
-            Form FrmStoreOutbound = new FrmStoreOutbound();
-            FrmStoreOutbound.Show();
+            Form f_FrmStoreOutbound = new FrmStoreOutbound();
+            f_FrmStoreOutbound.Show();
             this.Hide();
         }
         #endregion
@@ -110,8 +110,8 @@ namespace LanveLin
         #region btnReOutbound
         private void btnReOutbound_Click(object sender, EventArgs e)
         {
-            Form FrmReOutbound = new FrmReOutbound();
-            FrmReOutbound.Show();
+            Form f_FrmReOutbound = new FrmReOutbound();
+            f_FrmReOutbound.Show();
             this.Hide();
         }
         #endregion
@@ -119,8 +119,8 @@ namespace LanveLin
         #region btnProductionOutbound
         private void btnProductionOutbound_Click(object sender, EventArgs e)
         {
-            Form FrmProductionOutbound = new FrmProductionOutbound();
-            FrmProductionOutbound.Show();
+            Form f_FrmProductionOutbound = new FrmProductionOutbound();
+            f_FrmProductionOutbound.Show();
             this.Hide();
         }
         #endregion
@@ -128,8 +128,8 @@ namespace LanveLin
         #region btnKanbanTransfer
         private void btnKanbanTransfer_Click(object sender, EventArgs e)
         {
-            Form FrmKanbanTransfer = new FrmKanbanTransfer();
-            FrmKanbanTransfer.Show();
+            Form f_FrmKanbanTransfer = new FrmKanbanTransfer();
+            f_FrmKanbanTransfer.Show();
             this.Hide();
         }
 
@@ -138,8 +138,8 @@ namespace LanveLin
         #region btnPOKAYOKEMatching
         private void btnPOKAYOKEMatching_Click(object sender, EventArgs e)
         {
-            Form FrmPOKAYOKEMatching = new FrmPOKAYOKEMatching();
-            FrmPOKAYOKEMatching.Show();
+            Form f_FrmPOKAYOKEMatching = new FrmPOKAYOKEMatching();
+            f_FrmPOKAYOKEMatching.Show();
             this.Hide();
         }
         #endregion

@@ -1126,13 +1126,9 @@ namespace LanveLin
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
 
-                DataTable dtb;
-
                 var sqlQry = "EXEC sp_update_status_kanban_HT @kanbanCode = @kanbanCode , @kanbanClass = @kanbanClass" +
                              " , @partNo = @partNo , @serialNo = @serialNo , @userId = @userId , @status = @status" +
                              " , @remainderClass = @remainderClass";
-
-                var sysReturn = 0;
 
                 sqlConn.ConnectionString = FrmLogin.strConnString;
                 sqlConn.Open();
@@ -1176,12 +1172,8 @@ namespace LanveLin
                 var sqlAdap = new SqlDataAdapter();
                 var dtsDataSet = new DataSet();
 
-                DataTable dtb;
-
                 var sqlQry = "EXEC sp_update_status_kanban_HT_production @FGKanban = @FGKanban" +
                              " , @userId = @userId , @status = @status";
-
-                var sysReturn = 0;
 
                 sqlConn.ConnectionString = FrmLogin.strConnString;
                 sqlConn.Open();

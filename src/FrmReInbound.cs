@@ -149,8 +149,6 @@ namespace LanveLin
                 DataTable dt;
                 string sql;
 
-                int lots = 0;
-
                 sql = "EXEC sp_get_location ";
                 sql += "@location = @location";
 
@@ -608,8 +606,6 @@ namespace LanveLin
                 DataTable dt;
                 string sql;
 
-                int lots = 0;
-
                 sql = "EXEC sp_get_kanban_status ";
                 sql += "@kanbanCode = @kanbanCode ";
                 sql += ", @kanbanClass = @kanbanClass ";
@@ -681,8 +677,6 @@ namespace LanveLin
                 DataSet ds = new DataSet();
                 DataTable dt;
                 string sql;
-
-                decimal qty = 0;
 
                 sql = "EXEC sp_get_outbound ";
                 sql += "@partNo = @partNo ";
@@ -1282,10 +1276,7 @@ namespace LanveLin
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
-                DataTable dt;
                 string sql;
-
-                decimal qty = 0;
 
                 sql = "EXEC sp_update_status_kanban_HT ";
                 sql += "@kanbanCode = @kanbanCode ";
@@ -1427,7 +1418,6 @@ namespace LanveLin
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
-                DataTable dt;
                 string sql;
 
                 int qty = Convert.ToInt32(quantity);
@@ -1477,7 +1467,6 @@ namespace LanveLin
                 SqlCommand cmd = new SqlCommand();
                 SqlDataAdapter da = new SqlDataAdapter();
                 DataSet ds = new DataSet();
-                DataTable dt;
                 string sql;
 
                 decimal qty = Convert.ToDecimal(quantity);
@@ -1536,16 +1525,16 @@ namespace LanveLin
             }
 
             // RowNumber is the row within the current page, not within lstTable.
-            int ky = dataGrid1.CurrentCell.RowNumber;
+            int rowNumber = dataGrid1.CurrentCell.RowNumber;
 
-            if (ky == -1)
+            if (rowNumber == -1)
             {
-                ky = lstTableShow.Count - 1;
+                rowNumber = lstTableShow.Count - 1;
             }
             // Column 0 holds the "#" value, which is the 1-based position in lstTable. Subtracting
             // 1 gives the list index. Example: the third row on page two shows 13, so index 12 is
             // removed.
-            lstTable.RemoveAt(Convert.ToInt32(dataGrid1[ky, 0].ToString()) - 1);
+            lstTable.RemoveAt(Convert.ToInt32(dataGrid1[rowNumber, 0].ToString()) - 1);
 
             // Renumbers the remaining entries 1..n so the shown numbers still match their list
             // positions.

@@ -860,7 +860,7 @@ namespace LanveLin
                 }
             }
 
-            int serialNoScanMinus1;
+            int resultInsert;
             if (lstTableStore.Count > 0)
             {
                 foreach (var item in lstTableStore.ToArray())
@@ -870,8 +870,8 @@ namespace LanveLin
                         // Each row gets its outbound insert and then its status update, one row at
                         // a time, with no shared transaction. A written row leaves the list, so a
                         // confirm after a failed call writes only the rows still listed.
-                        serialNoScanMinus1 = InsertOutbound(item.Partno, item.serialNo, item.qtySerial, item.kanbanCode,item.kanbanClass,item.remainderClass);
-                        if (serialNoScanMinus1 == 3)
+                        resultInsert = InsertOutbound(item.Partno, item.serialNo, item.qtySerial, item.kanbanCode,item.kanbanClass,item.remainderClass);
+                        if (resultInsert == 3)
                         {
                             LanveLin.WarningErr1 frmWarningErr1 = new WarningErr1("Error Database Connection ");
                             frmWarningErr1.ShowDialog();
@@ -1015,46 +1015,46 @@ namespace LanveLin
 
             dgStoreKanban.ColumnHeadersVisible = true;
             dgStoreKanban.RowHeadersVisible = false;
-            DataGridTableStyle ds = new DataGridTableStyle();
+            DataGridTableStyle tableStyle = new DataGridTableStyle();
             // DataGrid matches a table style by the bound list's type name, so this must be the
             // same BindingList<DisplayTable> type that SetTable binds.
-            ds.MappingName = new BindingList<DisplayTable>().GetType().Name;
+            tableStyle.MappingName = new BindingList<DisplayTable>().GetType().Name;
 
             DataGridTextBoxColumn DRow = new DataGridTextBoxColumn();
             DRow.Width = (int)(w * 0.07);
             DRow.MappingName = "DRow";
             DRow.HeaderText = "#";
-            ds.GridColumnStyles.Add(DRow);
+            tableStyle.GridColumnStyles.Add(DRow);
 
             DataGridTextBoxColumn partno = new DataGridTextBoxColumn();
             partno.Width = (int)(w * 0.12);
             partno.MappingName = "Partno";
             partno.HeaderText = "Part no";
-            ds.GridColumnStyles.Add(partno);
+            tableStyle.GridColumnStyles.Add(partno);
 
             DataGridTextBoxColumn serial = new DataGridTextBoxColumn();
             serial.Width = (int)(w * 0.12);
             serial.MappingName = "serialNo";
             serial.HeaderText = "Serial";
-            ds.GridColumnStyles.Add(serial);
+            tableStyle.GridColumnStyles.Add(serial);
 
 
             DataGridTextBoxColumn quantity = new DataGridTextBoxColumn();
             quantity.Width = (int)(w * 0.1);
             quantity.MappingName = "qtySerial";
             quantity.HeaderText = "Qty";
-            ds.GridColumnStyles.Add(quantity);
+            tableStyle.GridColumnStyles.Add(quantity);
 
 
             DataGridTextBoxColumn status = new DataGridTextBoxColumn();
             status.Width = (int)(w * 0.08);
             status.MappingName = "statusSerial";
             status.HeaderText = "Status";
-            ds.GridColumnStyles.Add(status);
+            tableStyle.GridColumnStyles.Add(status);
             
 
             dgStoreKanban.TableStyles.Clear();
-            dgStoreKanban.TableStyles.Add(ds);
+            dgStoreKanban.TableStyles.Add(tableStyle);
         }
 
 

@@ -145,8 +145,6 @@ namespace LanveLin
             String vendorCode = "";
             FrmInputQty inputQty;
 
-            int ret = 0;
-
             // Only a scan that splits into exactly six fields is handled; any other scan is
             // ignored without a message. For example, "A|B|C|D|5|E" gives partsNo "D", qty "5" and
             // vendorCode "E".
@@ -227,9 +225,6 @@ namespace LanveLin
             SqlDataAdapter da = null;
             DataSet ds = null;
             DataTable dt = null;
-            DataTable dt2 = null;
-
-            DisplayTable displayTable;
 
             try
             {
@@ -335,7 +330,6 @@ namespace LanveLin
             SqlCommand cmd = null;
             SqlDataAdapter da = null;
             DataSet ds = null;
-            DataTable dt = null;
             try
             {
                 tableList = new List<List<string>>();

@@ -549,9 +549,9 @@ namespace LanveLin
             _Form_StoreOutboundInstance = this;
 
             // The folder of the running module. It is the full path up to the last backslash.
-            string str = this.GetType().Assembly.GetModules()[0].FullyQualifiedName;
-            int i = str.LastIndexOf("\\");
-            AppPath = str.Substring(0, i);
+            string exePath = this.GetType().Assembly.GetModules()[0].FullyQualifiedName;
+            int i = exePath.LastIndexOf("\\");
+            AppPath = exePath.Substring(0, i);
 
             // The login form must have been shown first, because its static instance supplies the
             // user name. The same name is sent as userId on every write.
@@ -1254,7 +1254,6 @@ namespace LanveLin
                 Boolean checkDulicat = false;
                 String sumStoreQty = "0";
                 int checkStatus_ = 0;
-                String typeKanban = "0";
                 int dbstatus = 0;
 
                 if (arrKanban.Length == 6)
