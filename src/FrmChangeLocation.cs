@@ -23,7 +23,8 @@ namespace LanveLin
         public FrmChangeLocation()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
             InitialDataGrid();
             btScanLib = BtScanLib.getInstance();//scanner lib

@@ -42,7 +42,8 @@ namespace LanveLin
         public FrmKanbanTransfer()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grids may lose the
+            // focus before a scan.
             dgTemplaryKanban.DataSource = new BindingList<DisplayTable>(lstTableTemplaryShow) { AllowNew = false };
             dgNormalKanban.DataSource = new BindingList<DisplayTable>(lstTableNormalShow) { AllowNew = false };
             InitialDataGridTemplaryKanban();
@@ -1898,8 +1899,9 @@ namespace LanveLin
                     sysRow = "";
                 }
 
-                // Renumbers the remaining rows 1..n through a temporary list. Part number, serial, quantity,
-                // status, kanban code, class, remainder and label are copied into the rebuilt entries.
+                // Renumbers the remaining rows 1..n through a temporary list. Part number, serial,
+                // quantity, status, kanban code, class, remainder and label are copied into the
+                // rebuilt entries.
                 Int32 checkRemark = 1;
                 lstTableTemplaryTemp.Clear();
                 foreach (DisplayTable item in lstTableTemplary)
@@ -2109,8 +2111,8 @@ namespace LanveLin
             {
                 // Pairing is by position: the temporary row at index rowCount is matched with the
                 // normal row at the same index; the check above makes the normal list as long as
-                // the temporary list. The NG checks above guarantee
-                // that both rows in every pair are "OK" at this point.
+                // the temporary list. The NG checks above guarantee that both rows in every pair
+                // are "OK" at this point.
                 if (item.statusSerial == "OK" && lstTableNormal[rowCount].statusSerial == "OK")
                 {
                     int returnVal = InsertKanbanTransfer(item.tempKanban, item.Partno, item.serialNo, item.qtySerial, item.statusSerial, item.kanbanCode, item.kanbanClass, item.remainderClass,

@@ -64,7 +64,8 @@ namespace LanveLin
         public FrmProductionInbound()
         {
             this.InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             this.dataGrid1.DataSource = new BindingList<DisplayTable>(this.lstTableShow) { AllowNew = false };
             this.InitialDataGrid();
             // The scanner is a shared instance. This form must detach its handler and disable the

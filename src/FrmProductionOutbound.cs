@@ -39,7 +39,8 @@ namespace LanveLin
         public FrmProductionOutbound()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new System.ComponentModel.BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
             InitialDataGrid();
 

@@ -65,7 +65,8 @@ namespace LanveLin
         public FrmReInbound()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
             InitialDataGrid();
 

@@ -52,7 +52,8 @@ namespace LanveLin
         public FrmReOutbound()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
             InitialDataGridStoreKanban();
             // Open Scanner

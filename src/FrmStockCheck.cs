@@ -15,7 +15,8 @@ namespace LanveLin
         public FrmStockCheck()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
             InitialDataGrid();
             btScanLib = BtScanLib.getInstance();//scanner lib

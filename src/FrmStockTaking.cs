@@ -106,7 +106,8 @@ namespace LanveLin
         {
             // The controls must exist before the handlers below are attached to them.
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTable) { AllowNew = false };
             InitialDataGrid();
 

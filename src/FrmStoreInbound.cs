@@ -52,7 +52,8 @@ namespace LanveLin
         public FrmStoreInbound()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grid may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grid may lose the
+            // focus before a scan.
             dataGrid1.DataSource = new BindingList<DisplayTable>(lstTableShow) { AllowNew = false };
             InitialDataGrid();
             // The scanner is a shared instance; this form hooks OnScan here and must unhook it

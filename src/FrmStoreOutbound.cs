@@ -510,7 +510,8 @@ namespace LanveLin
         public FrmStoreOutbound()
         {
             InitializeComponent();
-            // Bound empty from the start, with no row to edit, so the grids may lose the focus before a scan.
+            // Bound empty from the start, with no row to edit, so the grids may lose the
+            // focus before a scan.
             dgStoreKanban.DataSource = new BindingList<DisplayTable>(lstTableStoreShow) { AllowNew = false };
             dgPickupKanban.DataSource = new BindingList<DisplayTable>(lstTablePickupShow) { AllowNew = false };
             InitialDataGridStoreKanban();

@@ -535,7 +535,8 @@ namespace LanveLin
                         //テーブルの全レコードを取得するＳＱＬ文
                         sSql = new StringBuilder("SELECT * FROM \"" + tableName.Replace("\"", "\"\"") + "\";");
 
-                        //コマンドＩｄＸ取得 (the command of the table before is deleted first)
+                        //コマンドＩｄＸ取得
+                        // The command of the table before is deleted first.
                         if (sqlCmdIdx2 > 0) Bt.FileLib.SQLite.btSQLiteCmdDelete(sqlCmdIdx2);
                         sqlCmdIdx2 = Bt.FileLib.SQLite.btSQLiteCmdCreate(dbIdx);
                         if (!(sqlCmdIdx2 > 0)) return btRet;
